@@ -1,0 +1,29 @@
+using System.Drawing;
+using System.Windows.Forms;
+using lanreVo.UC;
+
+namespace lanreVo
+{
+    public partial class MyDoHoa : Form
+    {
+        public MyDoHoa()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// A new StringFormat, font and brush are made on every paint. Center alignment centres the
+        /// text on the point (50, 20).
+        /// </summary>
+        private void MyDoHoa_Paint(object sender, PaintEventArgs e)
+        {
+            StringFormat sf = new StringFormat();
+            sf.Alignment = StringAlignment.Center;
+            sf.LineAlignment = StringAlignment.Center;
+            Graphics g = e.Graphics;
+            g.DrawString("abc\ncd", new Font("Tamaho", 12), new SolidBrush(Color.Red),50, 20,sf);
+        }
+
+       
+    }
+}

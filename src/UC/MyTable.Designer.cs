@@ -1,0 +1,48 @@
+namespace lanreVo.UC
+{
+    partial class MyTable
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // MyTable
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "MyTable";
+            this.Size = new System.Drawing.Size(75, 53);
+            this.MouseLeave += new System.EventHandler(this.MyTable_MouseLeave);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.MyTable_Paint);
+            this.MouseHover += new System.EventHandler(this.MyTable_MouseHover);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
