@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using lanreVo.Shape;
 using lanreVo.CShape;
-using lanreVo.Language;
 using System.Collections.Generic;
 namespace lanreVo.AForm
 {

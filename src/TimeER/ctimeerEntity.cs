@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using lanreVo.XML;
 namespace lanreVo.TimeER
 {
-    public class CtimeerEntity : CeerEntity 
+    public class CtimeerEntity : lanreVo.EER.CeerEntity 
     {
         public CtimeerEntity() { }
         public CtimeerEntity(string filename, lanreVo.TimeER.EntityRelationship er):base(filename,er) { }

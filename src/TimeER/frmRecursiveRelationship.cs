@@ -28,7 +28,7 @@ namespace lanreVo.TimeER
 		{
 			InitializeComponent();
 		}
-		public frmRecursiveRelationship(EntityRelationship er): base (er)
+		public frmRecursiveRelationship(CShape.EntityRelationship er): base (er)
 		{
 			InitializeComponent();
 		}

@@ -25,7 +25,7 @@ namespace lanreVo.TimeER
 		{
 			InitializeComponent();
 		}
-		public frmRelationship(EntityRelationship er): base (er)
+		public frmRelationship(CShape.EntityRelationship er): base (er)
 		{
 			InitializeComponent();
 		}

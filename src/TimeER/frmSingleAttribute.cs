@@ -22,7 +22,7 @@ namespace lanreVo.TimeER
 		{
 			InitializeComponent();
 		}
-		public frmSingleAttribute(EntityRelationship er): base (er)
+		public frmSingleAttribute(CShape.EntityRelationship er): base (er)
 		{
 			InitializeComponent();
 		}

@@ -26,7 +26,7 @@ namespace lanreVo.TimeER
 		{
 			InitializeComponent();
 		}
-		public frmWeakEntity(EntityRelationship er): base (er)
+		public frmWeakEntity(CShape.EntityRelationship er): base (er)
 		{
 			InitializeComponent();
 		}

@@ -1,0 +1,11 @@
+using lanreVo.EER;
+
+namespace lanreVo.ERER
+{
+    /// <summary>
+    /// Diagram data of a TimeER model: the EER data, whose shapes carry their timestamps.
+    /// </summary>
+    public interface IDataTimeER : IDataEER
+    {
+    }
+}
