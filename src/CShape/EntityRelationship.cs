@@ -528,7 +528,7 @@ namespace lanreVo.CShape
             MyForm.Shapes.Remove(weakentity.MyIdRelationShip);
             RelationshipNames.Remove(weakentity.MyIdRelationShip.Text);
             DeleteWeakEntities.Add(weakentity);
-            EntityNames.Remove(weakentity.Text);
+            WeakEntityNames.Remove(weakentity.Text);
             WeakEntities.Remove(weakentity);
             MyForm.Shapes.Remove(weakentity);
         }

@@ -3,29 +3,55 @@ using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace lanreVo.Tests
 {
     public class FileMenuTests
     {
-        [Fact]
-        public void FileNewAsksTypeAndFileThenOpensTheEmptyModel()
+        /// <summary>File > New: the type is picked in frmTypeER, then a file; the file is written and opened empty.</summary>
+        public static frmMain NewModel(string type, string path)
+        {
+            var form = Ui.MainWindow();
+            Ui.Menu(form, "mnFile_New", path, f => { Ui.Find<RadioButton>(f, "rdb" + type).Checked = true; Ui.Click(f, "btOK"); });
+            return form;
+        }
+
+        [Theory]
+        [InlineData("ER", typeof(CShape.EntityRelationship))]
+        [InlineData("EER", typeof(EER.EntityRelationship))]
+        [InlineData("TimeER", typeof(TimeER.EntityRelationship))]
+        public void FileNewWritesTheEmptyModelAndOpensIt(string type, System.Type model)
         {
             string path = Ui.NewFile();
-            var form = new frmMain();
-            Ui.Menu(form, "mnFile_New", path, f => { Ui.Find<RadioButton>(f, "rdbEER").Checked = true; Ui.Click(f, "btOK"); });
+            var form = NewModel(type, path);
 
-            Assert.IsType<EER.EntityRelationship>(Ui.Model(form));
+            CShape.EntityRelationship er = Ui.Model(form);
+            Assert.IsType(model, er);
+            Assert.Empty(er.Entities);
             var doc = new XmlDocument();
             doc.Load(path);
-            Assert.Equal("EER", doc.SelectSingleNode("/model/@type").Value);
+            XmlNode root = doc.SelectSingleNode("/model");
+            Assert.Equal(type, root.Attributes["type"].Value);
+            Assert.Equal("1", root.Attributes["currentid"].Value);
+            Assert.Equal(type == "ER" ? new[] { "entities", "weakentities", "relationships" }
+                : new[] { "entities", "weakentities", "relationships", "specs", "unions" },
+                Names(root.ChildNodes));
+        }
+
+        static string[] Names(XmlNodeList nodes)
+        {
+            var names = new string[nodes.Count];
+            for (int i = 0; i < nodes.Count; i++) names[i] = nodes[i].Name;
+            return names;
         }
 
         [Fact]
         public void FileOpenRefusesAFileOfAnotherType()
         {
-            string path = Path.GetTempFileName();
+            string path = Ui.NewFile();
             File.WriteAllText(path, "<model currentid=\"1\" type=\"UML\"><entities/></model>");
-            var form = new frmMain();
+            var form = Ui.MainWindow();
             Ui.Messages.Clear();
             Ui.Menu(form, "mnFile_Open", path);
 

@@ -78,6 +78,63 @@ namespace lanreVo.Tests
             Run(() => menu.PerformClick(), fileName, handle);
         }
 
+        /// <summary>
+        /// The main window, shown as the program shows it, but without its add-in loading, which
+        /// reads PluginConfig.xml beside the test host (the add-ins have tests of their own).
+        /// </summary>
+        public static frmMain MainWindow()
+        {
+            var form = new frmMain();
+            typeof(Form).GetEvent("Load").RemoveEventHandler(form, Delegate.CreateDelegate(typeof(EventHandler), form, "frmMain_Load"));
+            form.Show();
+            return form;
+        }
+
+        /// <summary>
+        /// Clicks an item of the context menu that is open on the main window: the canvas menu of
+        /// the model or a menu of one of its controllers.
+        /// </summary>
+        public static void Pick(frmMain form, string text, Action<Form> handle = null, string fileName = null)
+        {
+            foreach (ContextMenuStrip menu in Menus(Model(form)))
+                if (menu.Visible)
+                    foreach (ToolStripItem item in menu.Items)
+                        if (item.Text == text)
+                        {
+                            menu.Close();
+                            Run(() => item.PerformClick(), fileName, handle);
+                            return;
+                        }
+            throw new InvalidOperationException("No open menu has " + text);
+        }
+
+        static List<ContextMenuStrip> Menus(object owner)
+        {
+            var menus = new List<ContextMenuStrip>();
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+                foreach (FieldInfo field in t.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                {
+                    object value = field.GetValue(owner);
+                    if (value is ContextMenuStrip menu) menus.Add(menu);
+                    else if (value is CShape.CerHasMenu && owner is CShape.EntityRelationship) menus.AddRange(Menus(value));
+                }
+            return menus;
+        }
+
+        /// <summary>Sends a mouse event (MouseDown, MouseMove or MouseUp) to the canvas.</summary>
+        public static void Mouse(frmMain form, string handler, MouseButtons button, int x, int y)
+        {
+            typeof(AForm.frmBaseMainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { form, new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        /// <summary>Right-click then left-click-release at (x, y): opens the menu of what is there.</summary>
+        public static void RightClick(frmMain form, int x, int y)
+        {
+            Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Right, x, y);
+            Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Right, x, y);
+        }
+
         public static CShape.EntityRelationship Model(frmMain form)
         {
             return (CShape.EntityRelationship)typeof(frmMain).GetField("er", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
