@@ -58,5 +58,53 @@ namespace lanreVo.Tests
             Assert.Equal(new[] { "Wrong format." }, Ui.Messages);
             Assert.Null(Ui.Model(form));
         }
+        [Fact]
+        public void SaveAsCopiesTheModelAndBothFilesReopen()
+        {
+            string path = Ui.NewFile(), copy = Ui.NewFile();
+            var form = NewModel("TimeER", path);
+            Ui.RightClick(form, 100, 100);
+            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = "Person"; Ui.Click(f, "btOK"); });
+
+            Ui.Menu(form, "mnFile_SaveAs", copy);
+
+            Assert.Equal(copy, Ui.Model(form).FileName);
+            foreach (string file in new[] { path, copy })
+            {
+                var reopened = Ui.MainWindow();
+                Ui.Menu(reopened, "mnFile_Open", file);
+                Assert.IsType<TimeER.EntityRelationship>(Ui.Model(reopened));
+                Assert.Equal("Person", Ui.Model(reopened).Entities[0].Text);
+            }
+        }
+
+        [Fact]
+        public void CloseClearsTheModelAndExitClosesTheWindow()
+        {
+            var form = NewModel("ER", Ui.NewFile());
+            Ui.Menu(form, "mnFile_Close");
+            Assert.Null(Ui.Model(form));
+            Ui.Menu(form, "mnFile_Exit");
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void ExportWithNoModelOpenAsksForOne()
+        {
+            var form = Ui.MainWindow();
+            Ui.Messages.Clear();
+            foreach (string item in new[] { "mn2PNG", "mn2WMF", "mn2EMF" })
+                Ui.Menu(form, item);
+            Assert.Equal(new[] { "Choose a model to produce.", "Choose a model to produce.", "Choose a model to produce." }, Ui.Messages);
+        }
+
+        [Fact]
+        public void HelpAboutOpens()
+        {
+            var form = Ui.MainWindow();
+            Form shown = null;
+            Ui.Menu(form, "mnAbout", null, f => { shown = f; f.Close(); });
+            Assert.IsType<frmAbout>(shown);
+        }
     }
 }
