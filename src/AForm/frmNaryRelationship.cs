@@ -62,6 +62,9 @@ namespace lanreVo.AForm {
         private void Init() {
             lstAll.Items.Clear();
             lstJoin.Items.Clear();
+            // The determined end is cleared too, since the dialog is shared and would otherwise
+            // keep the one chosen the last time it was open.
+            txtPhai.Clear();
             if (relationship == null) InitNew();
             else InitEdit();
         }
@@ -185,6 +188,7 @@ namespace lanreVo.AForm {
 
         public void InitEdit() {
             btOk.Enabled = true;
+            btBottom.Enabled = true;
             btRight.Enabled = false;
             btLeft.Enabled = false;
             mins.Clear(); maxs.Clear();

@@ -213,7 +213,8 @@ namespace lanreVo.AForm
             er.CreateRelationShip(out mainShape);
             mainShape.Text = txtName.Text;
             mainShape.Size = new Size(80, 60);
-            // The relationship and both cards take the same currentID.
+            // Each read of currentID hands out the next id: the relationship and its two cards get
+            // three ids in a row.
             mainShape.Id = er.currentID;
             mainShape.Location = er.MyForm.CurrentPoint;
             mainShape.IsNew = true;

@@ -12,16 +12,17 @@ namespace lanreVo.EER
             }
     
             /// <summary>
-            /// Adds every relationship name of the shared dialog model to both B combo boxes, after
-            /// the base entries.
+            /// Adds the name of every relationship of the shared dialog model to both B combo boxes,
+            /// after the base entries. Identifying relationships of weak entities are not in
+            /// Relationships and cannot be an end.
             /// </summary>
             public override void LoadInitCombobox()
             {
                 base.LoadInitCombobox();
-                foreach (string name in lanreVo.AForm.frmDialogForm.er.RelationshipNames)
+                foreach (lanreVo.Shape.erRelationShip re in lanreVo.AForm.frmDialogForm.er.Relationships)
                 {
-                    this.cmbB1.Items.Add(name);
-                    this.cmbB2.Items.Add(name);
+                    this.cmbB1.Items.Add(re.Text);
+                    this.cmbB2.Items.Add(re.Text);
                 }
             }
     }

@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using lanreVo.Shape;
+using Xunit;
+
+namespace lanreVo.Tests
+{
+    /// <summary>
+    /// Relationships made, edited and deleted through the canvas menus and their dialogs, saved
+    /// and reopened from the file: binary (R1, A-B), recursive (R2 on A, two roles) and n-ary
+    /// (R3, A,B,C with the determined end C), each with one single attribute.
+    /// </summary>
+    public class RelationshipTests
+    {
+        static readonly Point A = new Point(100, 100), B = new Point(600, 100), C = new Point(350, 600);
+        static readonly Point R1 = new Point(350, 100), R3 = new Point(350, 350);
+
+        static void Click(Control root, string name)
+        {
+            Control c = Ui.Find<Control>(root, name);
+            if (c.Enabled) typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        static void LeftClick(frmMain form, Point p)
+        {
+            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, p.X, p.Y);
+            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, p.X, p.Y);
+        }
+
+        /// <summary>Selects the shape at p, then clicks its red dot: its add menu opens.</summary>
+        static void RedDot(frmMain form, Point p)
+        {
+            LeftClick(form, p);
+            LeftClick(form, new Point(form.gm.Location.X + 3, form.gm.Location.Y + 3));
+        }
+
+        static Point Centre(Point p) { return new Point(p.X + 40, p.Y + 30); }
+
+        static void AddEntity(frmMain form, string name, Point p)
+        {
+            Ui.RightClick(form, p.X, p.Y);
+            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = name; Ui.Click(f, "btOK"); });
+        }
+
+        static void AddAttribute(frmMain form, Point relationship, string name)
+        {
+            RedDot(form, Centre(relationship));
+            Ui.Pick(form, "Add single attribute", f => { Ui.Find<TextBox>(f, "txtName").Text = name; Ui.Click(f, "btOK"); });
+        }
+
+        static void Card(Form f, string n, int min, int max)
+        {
+            Ui.Find<NumericUpDown>(f, "num" + n + "min").Value = min;
+            Ui.Find<CheckBox>(f, "chk" + n).Checked = max < 0;
+            if (max > 0) Ui.Find<NumericUpDown>(f, "num" + n + "max").Value = max;
+        }
+
+        /// <summary>Joins the named entities in the n-ary dialog, each end getting (min,max).</summary>
+        static void Join(Form f, string name, int min, int max)
+        {
+            var all = Ui.Find<ListBox>(f, "lstAll");
+            if (all.Items.Contains(name)) { all.SelectedItem = name; Click(f, "btRight"); }
+            Ui.Find<ListBox>(f, "lstJoin").SelectedItem = name;
+            Card(f, "n", min, max);
+            Ui.Click(f, "btUpdate");
+        }
+
+        /// <summary>A new model with A, B, C and the three relationships, each with an attribute.</summary>
+        static frmMain Build(string type, string path)
+        {
+            var form = FileMenuTests.NewModel(type, path);
+            AddEntity(form, "A", A);
+            AddEntity(form, "B", B);
+            AddEntity(form, "C", C);
+
+            Ui.RightClick(form, R1.X, R1.Y);
+            Ui.Pick(form, "Add relationship", f =>
+            {
+                Ui.Find<ComboBox>(f, "cmbB1").SelectedItem = "A";
+                Ui.Find<ComboBox>(f, "cmbB2").SelectedItem = "B";
+                Card(f, "1", 1, -1);
+                Card(f, "2", 0, 3);
+                Ui.Find<TextBox>(f, "txtName").Text = "R1";
+                Ui.Click(f, "btOk");
+            });
+            RedDot(form, Centre(A));
+            Ui.Pick(form, "Add recursive relationship", f =>
+            {
+                Ui.Find<TextBox>(f, "txtName").Text = "R2";
+                Ui.Find<TextBox>(f, "txtRole1").Text = "boss";
+                Ui.Find<TextBox>(f, "txtRole2").Text = "staff";
+                Card(f, "1", 0, -1);
+                Card(f, "2", 1, 1);
+                Ui.Click(f, "btOK");
+            });
+            Ui.RightClick(form, R3.X, R3.Y);
+            Ui.Pick(form, "Add n-ary relationship", f =>
+            {
+                Join(f, "A", 1, 1);
+                Join(f, "B", 0, -1);
+                Join(f, "C", 2, 5);
+                Click(f, "btBottom");
+                Ui.Find<TextBox>(f, "txtName").Text = "R3";
+                Ui.Click(f, "btOk");
+            });
+            AddAttribute(form, R1, "since");
+            AddAttribute(form, Get(form, "R2").Location, "term");
+            AddAttribute(form, R3, "amount");
+            Ui.Menu(form, "mnFile_Save");
+            return form;
+        }
+
+        static frmMain Reopen(string path)
+        {
+            var form = Ui.MainWindow();
+            Ui.Menu(form, "mnFile_Open", path);
+            return form;
+        }
+
+        static erRelationShip Get(frmMain form, string name)
+        {
+            return Ui.Model(form).Relationships.Single(r => r.Text == name);
+        }
+
+        /// <summary>"R3: A(1,1) B(0,N) C(2,5) -->C [amount]", the relationship as the user sees it.</summary>
+        static string Show(erRelationShip r)
+        {
+            return r.Text + ":" + string.Concat(r.Cards.Select(c => " " + c.MyOwner.Text + ":" + c))
+                + (r.VePhai == null ? "" : " -->" + r.VePhai.Text)
+                + " [" + string.Join(",", r.SingleAttributes.Select(a => a.Text)) + "]";
+        }
+
+        static string[] Show(frmMain form)
+        {
+            return Ui.Model(form).Relationships.Select(Show).OrderBy(s => s).ToArray();
+        }
+
+        [Theory]
+        [InlineData("ER")]
+        [InlineData("EER")]
+        [InlineData("TimeER")]
+        public void MadeThroughTheMenusAndReopenedWithTheirEnds(string type)
+        {
+            string path = Ui.NewFile();
+            var made = Build(type, path);
+            var expected = new[] {
+                "R1: A:(1,N) B:(0,3) [since]",
+                "R2: A:boss(0,N) A:staff(1,1) [term]",
+                "R3: A:(1,1) B:(0,N) C:(2,5) -->C [amount]" };
+            Assert.Equal(expected, Show(made));
+
+            Assert.Equal(expected, Show(Reopen(path)));
+        }
+
+        [Theory]
+        [InlineData("ER")]
+        [InlineData("TimeER")]
+        public void EditedThroughTheEditMenuAndReopened(string type)
+        {
+            string path = Ui.NewFile();
+            Build(type, path);
+            var form = Reopen(path);
+
+            Ui.RightClick(form, Centre(R1).X, Centre(R1).Y);
+            Ui.Pick(form, "Edit", f => { Ui.Find<TextBox>(f, "txtName").Text = "Works"; Card(f, "1", 0, 2); Ui.Click(f, "btOk"); });
+            Point r2 = Centre(Get(form, "R2").Location);
+            Ui.RightClick(form, r2.X, r2.Y);
+            Ui.Pick(form, "Edit", f => { Ui.Find<TextBox>(f, "txtRole2").Text = "team"; Card(f, "2", 0, -1); Ui.Click(f, "btOK"); });
+            Ui.RightClick(form, Centre(R3).X, Centre(R3).Y);
+            Ui.Pick(form, "Edit", f => { Join(f, "B", 1, 4); Click(f, "btTop"); Ui.Click(f, "btOk"); });
+            Ui.Menu(form, "mnFile_Save");
+
+            Assert.Equal(new[] {
+                "R2: A:boss(0,N) A:team(0,N) [term]",
+                "R3: A:(1,1) B:(1,4) C:(2,5) [amount]",
+                "Works: A:(0,2) B:(0,3) [since]" }, Show(Reopen(path)));
+        }
+
+        /// <summary>
+        /// The n-ary dialog is shared: a new relationship does not get the determined end chosen
+        /// for the previous one, and an edit after an add given up with one end joined can still
+        /// choose it.
+        /// </summary>
+        [Fact]
+        public void NaryDialogStartsFromTheRelationshipItOpensOn()
+        {
+            string path = Ui.NewFile();
+            var form = Build("ER", path);
+            Ui.RightClick(form, 700, 350);
+            Ui.Pick(form, "Add n-ary relationship", f =>
+            {
+                Join(f, "A", 0, 1); Join(f, "B", 0, 1); Join(f, "C", 0, 1);
+                Ui.Find<TextBox>(f, "txtName").Text = "R4";
+                Ui.Click(f, "btOk");
+            });
+            Assert.Null(Get(form, "R4").VePhai);
+
+            Ui.RightClick(form, 700, 600);
+            Ui.Pick(form, "Add n-ary relationship", f => { Join(f, "A", 0, 1); Ui.Click(f, "btCnl"); });
+            Ui.RightClick(form, 740, 380);
+            Ui.Pick(form, "Edit", f => { Ui.Find<ListBox>(f, "lstJoin").SelectedItem = "B"; Click(f, "btBottom"); Ui.Click(f, "btOk"); });
+            Ui.Menu(form, "mnFile_Save");
+            Assert.Equal("R4: A:(0,1) B:(0,1) C:(0,1) -->B []", Show(Get(Reopen(path), "R4")));
+        }
+
+        /// <summary>
+        /// A relationship deleted from its edit menu and saved is gone from the file with its
+        /// attribute and cards; the others stay. The dialogs open in add mode again afterwards.
+        /// </summary>
+        [Fact]
+        public void DeletedAndSavedIsGoneFromTheFile()
+        {
+            string path = Ui.NewFile();
+            var form = Build("EER", path);
+            Ui.RightClick(form, Centre(R3).X, Centre(R3).Y);
+            Ui.Pick(form, "Delete");
+            Ui.Menu(form, "mnFile_Save");
+
+            var doc = new XmlDocument();
+            doc.Load(path);
+            Assert.Equal(new[] { "R1", "R2" }, doc.SelectNodes("/model/relationships/relationship").Cast<XmlNode>().Select(n => n.Attributes["name"].Value));
+            Assert.Null(doc.SelectSingleNode("//satt[@name='amount']"));
+            Assert.Equal(4, doc.SelectNodes("//card").Count);
+            Assert.Equal(new[] { "R1: A:(1,N) B:(0,3) [since]", "R2: A:boss(0,N) A:staff(1,1) [term]" }, Show(Reopen(path)));
+        }
+
+        /// <summary>
+        /// EER: a binary relationship may have another relationship as an end (not a weak entity's
+        /// identifying relationship, which has no shape of its own to link). The target cannot be
+        /// deleted while that link is there, in the session and after reopening; once the linking
+        /// relationship is deleted, it can.
+        /// </summary>
+        [Fact]
+        public void ARelationshipThatIsAnEndCannotBeDeleted()
+        {
+            string path = Ui.NewFile();
+            Build("EER", path);
+            var form = Reopen(path);
+            Ui.RightClick(form, 700, 700);
+            Ui.Pick(form, "Add weak entity", f =>
+            {
+                Ui.Find<ListBox>(f, "lstEntity").SelectedItem = "C";
+                Click(f, "btAdd");
+                Ui.Find<TextBox>(f, "txtName").Text = "Wk";
+                Ui.Find<TextBox>(f, "txtMQH").Text = "has";
+                Ui.Click(f, "btOk");
+            });
+            object[] ends = null;
+            Ui.RightClick(form, 700, 400);
+            Ui.Pick(form, "Add relationship", f =>
+            {
+                ends = Ui.Find<ComboBox>(f, "cmbB1").Items.Cast<object>().ToArray();
+                Ui.Find<ComboBox>(f, "cmbB1").SelectedItem = "R1";
+                Ui.Find<ComboBox>(f, "cmbB2").SelectedItem = "C";
+                Ui.Find<TextBox>(f, "txtName").Text = "Uses";
+                Ui.Click(f, "btOk");
+            });
+            Ui.Menu(form, "mnFile_Save");
+            Assert.Equal(new[] { "A", "B", "C", "Wk", "R1", "R2", "R3" }, ends);
+            form = Reopen(path);
+            Assert.Equal("Uses: R1:(0,1) C:(0,1) []", Show(Get(form, "Uses")));
+
+            Ui.Messages.Clear();
+            Ui.RightClick(form, Centre(R1).X, Centre(R1).Y);
+            Ui.Pick(form, "Delete");
+            Assert.Equal(new[] { "Do you want to delete relationship R1 ?", "Remove of the relationship related to R1" }, Ui.Messages);
+            Assert.Contains(Get(form, "R1"), Ui.Model(form).Relationships);
+
+            Ui.RightClick(form, 740, 430);
+            Ui.Pick(form, "Delete");
+            Ui.RightClick(form, Centre(R1).X, Centre(R1).Y);
+            Ui.Pick(form, "Delete");
+            Ui.Menu(form, "mnFile_Save");
+            Assert.Equal(new[] { "R2", "R3" }, Show(Reopen(path)).Select(s => s.Split(':')[0]));
+        }
+    }
+}
