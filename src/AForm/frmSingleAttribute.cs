@@ -164,14 +164,15 @@ namespace lanreVo.AForm
         {
             this.txtName.Text = singleAttribute.Text;
             this.txtDataType.Text = singleAttribute.DataType;
-            if (singleAttribute.NotNull == true)
-                this.chckNotNull.Checked = true;
-            else
-                this.chckNotNull.Checked = false;
+            // The key box is set before Not null, since clearing it also clears Not null.
             if (singleAttribute.KeyType != "NotIn")
                 this.chckIsKey.Checked = true;
             else
                 this.chckIsKey.Checked = false;
+            if (singleAttribute.NotNull == true)
+                this.chckNotNull.Checked = true;
+            else
+                this.chckNotNull.Checked = false;
             if (singleAttribute.ValueType == "Multivalued")
                 this.chckValueType.Checked = true;
             else
@@ -257,12 +258,13 @@ namespace lanreVo.AForm
         private void cmbRefType_SelectedIndexChanged(object sender, EventArgs e)
         {
             // A derived attribute can be neither a key nor multivalued.
+            // The key box is cleared first, since clearing it enables Multivalued again.
             if (cmbRefType.Text == "Derived Attribute")//当属性为衍生属性时不能为键属性，也不能是复值属性
             {
-                this.chckValueType.Checked = false;
-                this.chckValueType.Enabled = false;
                 this.chckIsKey.Checked = false;
                 this.chckIsKey.Enabled = false;
+                this.chckValueType.Checked = false;
+                this.chckValueType.Enabled = false;
             }
             else
             {

@@ -224,6 +224,9 @@ namespace lanreVo.AForm
 		}
 		public void SetEdit()
 		{
+			// A rename replaces the old names in the name lists, so they stay free for others.
+			frmWeakEntity.er.WeakEntityNames[frmWeakEntity.er.WeakEntityNames.IndexOf(frmWeakEntity.entity.Text)] = this.txtName.Text.Trim();
+			frmWeakEntity.er.RelationshipNames[frmWeakEntity.er.RelationshipNames.IndexOf(frmWeakEntity.entity.MyIdRelationShip.Text)] = this.txtMQH.Text.Trim();
 			frmWeakEntity.entity.Text = this.txtName.Text.Trim();
 			frmWeakEntity.entity.MyIdRelationShip.Text = this.txtMQH.Text.Trim();
 			// Cards are matched to owners by position: owner i maps to Cards[i+1]. The owner list
