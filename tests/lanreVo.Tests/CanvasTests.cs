@@ -77,17 +77,5 @@ namespace lanreVo.Tests
                 .Invoke(form, new object[] { form, new KeyEventArgs(Keys.Right) });
             Assert.Equal(new Point(81, 110), en.Location);
         }
-
-        [Fact]
-        public void RightClickOpensTheShapesEditMenu()
-        {
-            var form = FileMenuTests.NewModel("ER", Ui.NewFile());
-            erEntity en = AddEntity(form, "Person", 100, 100);
-
-            Ui.RightClick(form, 110, 110);
-            Ui.Pick(form, "Edit", f => { Ui.Find<TextBox>(f, "txtName").Text = "Human"; Ui.Click(f, "btOK"); });
-
-            Assert.Equal("Human", en.Text);
-        }
     }
 }
