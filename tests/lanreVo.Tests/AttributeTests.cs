@@ -73,13 +73,6 @@ namespace lanreVo.Tests
                 + "]{" + string.Join(";", c.CompositeAttributes.Select(Describe)) + "}";
         }
 
-        static frmMain Reopen(string path)
-        {
-            var form = Ui.MainWindow();
-            Ui.Menu(form, "mnFile_Open", path);
-            return form;
-        }
-
         [Fact]
         public void CompositeTreeIsAddedEditedSavedAndReopened()
         {
@@ -94,7 +87,7 @@ namespace lanreVo.Tests
             });
             Ui.Menu(form, "mnFile_Save");
 
-            var form2 = Reopen(path);
+            var form2 = Ui.Reopen(path);
             erEntity person = Ui.Model(form2).Entities.Single();
             Assert.Equal("Address:Multivalued:Person[City]{Street:Single_valued:Address[Number]{}}",
                 Describe(person.CompositeAttributes.Single()));
@@ -116,7 +109,7 @@ namespace lanreVo.Tests
             var doc = new XmlDocument();
             doc.Load(path);
             Assert.Empty(doc.SelectNodes("//catt | //satt"));
-            var form2 = Reopen(path);
+            var form2 = Ui.Reopen(path);
             Assert.Empty(Ui.Model(form2).Entities.Single().CompositeAttributes);
             Assert.Empty(Ui.Model(form2).AttributeNames);
         }
@@ -169,7 +162,7 @@ namespace lanreVo.Tests
                 "nchar/10", "int", "int", "nvarchar(max)", "nvarchar(max)", "nvarchar(max)" }, seen);
             Ui.Menu(form, "mnFile_Save");
 
-            var form2 = Reopen(path);
+            var form2 = Ui.Reopen(path);
             Assert.Equal("nvarchar(max)", Ui.Model(form2).Entities.Single().SingleAttributes.Single().DataType);
         }
     }

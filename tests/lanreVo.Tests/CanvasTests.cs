@@ -7,12 +7,6 @@ namespace lanreVo.Tests
 {
     public class CanvasTests
     {
-        static erEntity AddEntity(frmMain form, string name, int x, int y)
-        {
-            Ui.RightClick(form, x, y);
-            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = name; Ui.Click(f, "btOK"); });
-            return Ui.Model(form).Entities.Find(en => en.Text == name);
-        }
 
         static void Drag(frmMain form, MouseButtons button, Point from, Point to)
         {
@@ -35,7 +29,7 @@ namespace lanreVo.Tests
         public void ClickSelectsAndDragMovesTheShapeWithItsAttributes()
         {
             var form = FileMenuTests.NewModel("ER", Ui.NewFile());
-            erEntity en = AddEntity(form, "Person", 100, 100);
+            erEntity en = Ui.AddEntity(form, "Person", 100, 100);
             erSingleAttribute att = AddAttribute(form, en, "Name");
             Point attAt = att.Location;
 
@@ -51,7 +45,7 @@ namespace lanreVo.Tests
         public void DraggingTheSelectedShapesBorderResizesIt()
         {
             var form = FileMenuTests.NewModel("ER", Ui.NewFile());
-            erEntity en = AddEntity(form, "Person", 100, 100);
+            erEntity en = Ui.AddEntity(form, "Person", 100, 100);
             Drag(form, MouseButtons.Left, new Point(120, 120), new Point(120, 120));
             Point right = new Point(en.Location.X + en.Size.Width + 1, en.Location.Y + en.Size.Height / 2);
 
@@ -67,7 +61,7 @@ namespace lanreVo.Tests
         public void DraggingTheEmptyCanvasPansAndArrowKeysNudge()
         {
             var form = FileMenuTests.NewModel("ER", Ui.NewFile());
-            erEntity en = AddEntity(form, "Person", 100, 100);
+            erEntity en = Ui.AddEntity(form, "Person", 100, 100);
 
             Drag(form, MouseButtons.Left, new Point(400, 400), new Point(380, 410));
             Assert.Equal(new Point(80, 110), en.Location);

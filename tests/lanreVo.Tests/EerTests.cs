@@ -14,13 +14,6 @@ namespace lanreVo.Tests
     /// </summary>
     public class EerTests
     {
-        static erEntity AddEntity(frmMain form, string name, int x, int y)
-        {
-            Ui.RightClick(form, x, y);
-            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = name; Ui.Click(f, "btOK"); });
-            return Ui.Model(form).Entities.Find(en => en.Text == name);
-        }
-
         /// <summary>Selects the shape, then clicks its red dot: its add menu opens.</summary>
         static void AddMenu(frmMain form, MovableShape shape)
         {
@@ -51,9 +44,7 @@ namespace lanreVo.Tests
 
         static EER.EntityRelationship Reopen(string path)
         {
-            var form = Ui.MainWindow();
-            Ui.Menu(form, "mnFile_Open", path);
-            return (EER.EntityRelationship)Ui.Model(form);
+            return (EER.EntityRelationship)Ui.Model(Ui.Reopen(path));
         }
 
         static string[] Names(System.Collections.Generic.IEnumerable<erEntity> entities)
@@ -64,9 +55,9 @@ namespace lanreVo.Tests
         /// <summary>Person, specialized (disjoint, total) into Student and Teacher from Person's add menu.</summary>
         static eerSpec AddSpec(frmMain form)
         {
-            erEntity person = AddEntity(form, "Person", 100, 100);
-            AddEntity(form, "Student", 40, 300);
-            AddEntity(form, "Teacher", 240, 300);
+            erEntity person = Ui.AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Student", 40, 300);
+            Ui.AddEntity(form, "Teacher", 240, 300);
             AddMenu(form, person);
             Ui.Pick(form, "Add specialization", f =>
             {
@@ -82,8 +73,8 @@ namespace lanreVo.Tests
         /// <summary>Owner, the union of Bank and Person, from Owner's add menu.</summary>
         static eerUnion AddUnion(frmMain form)
         {
-            erEntity owner = AddEntity(form, "Owner", 440, 300);
-            AddEntity(form, "Bank", 440, 100);
+            erEntity owner = Ui.AddEntity(form, "Owner", 440, 300);
+            Ui.AddEntity(form, "Bank", 440, 100);
             AddMenu(form, owner);
             Ui.Pick(form, "Add union", f =>
             {
@@ -114,7 +105,7 @@ namespace lanreVo.Tests
         {
             string path = Ui.NewFile();
             var form = FileMenuTests.NewModel("EER", path);
-            AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Person", 100, 100);
             AddUnion(form);
             Ui.Menu(form, "mnFile_Save");
 
@@ -187,9 +178,9 @@ namespace lanreVo.Tests
         public void SpecializationAndUnionNeedTwoOrMoreEntities()
         {
             var form = FileMenuTests.NewModel("EER", Ui.NewFile());
-            erEntity person = AddEntity(form, "Person", 100, 100);
-            AddEntity(form, "Student", 40, 300);
-            AddEntity(form, "Teacher", 240, 300);
+            erEntity person = Ui.AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Student", 40, 300);
+            Ui.AddEntity(form, "Teacher", 240, 300);
             foreach (var item in new[] { "Add specialization", "Add union" })
             {
                 var enabled = new System.Collections.Generic.List<bool>();

@@ -57,13 +57,6 @@ namespace lanreVo.Tests
             return Ui.Model(form).Entities.Single(e => e.Text == name);
         }
 
-        static frmMain Reopen(string path)
-        {
-            var form = Ui.MainWindow();
-            Ui.Menu(form, "mnFile_Open", path);
-            return form;
-        }
-
         [Fact]
         public void EntityWithTwoParentsIsAddedEditedSavedAndReopened()
         {
@@ -87,7 +80,7 @@ namespace lanreVo.Tests
             Assert.Empty(others);
             Ui.Menu(form, "mnFile_Save");
 
-            var form2 = Reopen(path);
+            var form2 = Ui.Reopen(path);
             Assert.Equal(new[] { "Student", "Teacher", "Assistant" }, Ui.Model(form2).Entities.Select(e => e.Text));
             Assert.Equal(new[] { "Student", "Teacher", "Assistant" }, Ui.Model(form2).EntityNames);
             Assert.Equal(new[] { "Student", "Teacher" }, Entity(form2, "Assistant").Parents.Select(p => p.Text));
@@ -172,7 +165,7 @@ namespace lanreVo.Tests
             doc.Load(path);
             Assert.Equal(new[] { "Person", "Employee" },
                 doc.SelectNodes("/model/entities/entity").Cast<XmlNode>().Select(n => n.Attributes["name"].Value));
-            var form2 = Reopen(path);
+            var form2 = Ui.Reopen(path);
             Assert.Equal(new[] { "Person", "Employee" }, Ui.Model(form2).EntityNames);
         }
     }

@@ -41,12 +41,6 @@ namespace lanreVo.Tests
 
         static Point Centre(Point p) { return new Point(p.X + 40, p.Y + 30); }
 
-        static void AddEntity(frmMain form, string name, Point p)
-        {
-            Ui.RightClick(form, p.X, p.Y);
-            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = name; Ui.Click(f, "btOK"); });
-        }
-
         static void AddAttribute(frmMain form, Point relationship, string name)
         {
             RedDot(form, Centre(relationship));
@@ -74,9 +68,9 @@ namespace lanreVo.Tests
         static frmMain Build(string type, string path)
         {
             var form = FileMenuTests.NewModel(type, path);
-            AddEntity(form, "A", A);
-            AddEntity(form, "B", B);
-            AddEntity(form, "C", C);
+            Ui.AddEntity(form, "A", A.X, A.Y);
+            Ui.AddEntity(form, "B", B.X, B.Y);
+            Ui.AddEntity(form, "C", C.X, C.Y);
 
             Ui.RightClick(form, R1.X, R1.Y);
             Ui.Pick(form, "Add relationship", f =>
@@ -115,13 +109,6 @@ namespace lanreVo.Tests
             return form;
         }
 
-        static frmMain Reopen(string path)
-        {
-            var form = Ui.MainWindow();
-            Ui.Menu(form, "mnFile_Open", path);
-            return form;
-        }
-
         static erRelationShip Get(frmMain form, string name)
         {
             return Ui.Model(form).Relationships.Single(r => r.Text == name);
@@ -154,7 +141,7 @@ namespace lanreVo.Tests
                 "R3: A:(1,1) B:(0,N) C:(2,5) -->C [amount]" };
             Assert.Equal(expected, Show(made));
 
-            Assert.Equal(expected, Show(Reopen(path)));
+            Assert.Equal(expected, Show(Ui.Reopen(path)));
         }
 
         [Theory]
@@ -164,7 +151,7 @@ namespace lanreVo.Tests
         {
             string path = Ui.NewFile();
             Build(type, path);
-            var form = Reopen(path);
+            var form = Ui.Reopen(path);
 
             Ui.RightClick(form, Centre(R1).X, Centre(R1).Y);
             Ui.Pick(form, "Edit", f => { Ui.Find<TextBox>(f, "txtName").Text = "Works"; Card(f, "1", 0, 2); Ui.Click(f, "btOk"); });
@@ -178,7 +165,7 @@ namespace lanreVo.Tests
             Assert.Equal(new[] {
                 "R2: A:boss(0,N) A:team(0,N) [term]",
                 "R3: A:(1,1) B:(1,4) C:(2,5) [amount]",
-                "Works: A:(0,2) B:(0,3) [since]" }, Show(Reopen(path)));
+                "Works: A:(0,2) B:(0,3) [since]" }, Show(Ui.Reopen(path)));
         }
 
         /// <summary>
@@ -205,7 +192,7 @@ namespace lanreVo.Tests
             Ui.RightClick(form, 740, 380);
             Ui.Pick(form, "Edit", f => { Ui.Find<ListBox>(f, "lstJoin").SelectedItem = "B"; Click(f, "btBottom"); Ui.Click(f, "btOk"); });
             Ui.Menu(form, "mnFile_Save");
-            Assert.Equal("R4: A:(0,1) B:(0,1) C:(0,1) -->B []", Show(Get(Reopen(path), "R4")));
+            Assert.Equal("R4: A:(0,1) B:(0,1) C:(0,1) -->B []", Show(Get(Ui.Reopen(path), "R4")));
         }
 
         /// <summary>
@@ -226,7 +213,7 @@ namespace lanreVo.Tests
             Assert.Equal(new[] { "R1", "R2" }, doc.SelectNodes("/model/relationships/relationship").Cast<XmlNode>().Select(n => n.Attributes["name"].Value));
             Assert.Null(doc.SelectSingleNode("//satt[@name='amount']"));
             Assert.Equal(4, doc.SelectNodes("//card").Count);
-            Assert.Equal(new[] { "R1: A:(1,N) B:(0,3) [since]", "R2: A:boss(0,N) A:staff(1,1) [term]" }, Show(Reopen(path)));
+            Assert.Equal(new[] { "R1: A:(1,N) B:(0,3) [since]", "R2: A:boss(0,N) A:staff(1,1) [term]" }, Show(Ui.Reopen(path)));
         }
 
         /// <summary>
@@ -240,7 +227,7 @@ namespace lanreVo.Tests
         {
             string path = Ui.NewFile();
             Build("EER", path);
-            var form = Reopen(path);
+            var form = Ui.Reopen(path);
             Ui.RightClick(form, 700, 700);
             Ui.Pick(form, "Add weak entity", f =>
             {
@@ -262,7 +249,7 @@ namespace lanreVo.Tests
             });
             Ui.Menu(form, "mnFile_Save");
             Assert.Equal(new[] { "A", "B", "C", "Wk", "R1", "R2", "R3" }, ends);
-            form = Reopen(path);
+            form = Ui.Reopen(path);
             Assert.Equal("Uses: R1:(0,1) C:(0,1) []", Show(Get(form, "Uses")));
 
             Ui.Messages.Clear();
@@ -276,7 +263,7 @@ namespace lanreVo.Tests
             Ui.RightClick(form, Centre(R1).X, Centre(R1).Y);
             Ui.Pick(form, "Delete");
             Ui.Menu(form, "mnFile_Save");
-            Assert.Equal(new[] { "R2", "R3" }, Show(Reopen(path)).Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { "R2", "R3" }, Show(Ui.Reopen(path)).Select(s => s.Split(':')[0]));
         }
     }
 }

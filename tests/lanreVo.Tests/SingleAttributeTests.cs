@@ -49,8 +49,8 @@ namespace lanreVo.Tests
         static frmMain Model(string path)
         {
             var form = FileMenuTests.NewModel("ER", path);
-            WeakEntityTests.AddEntity(form, "Person", 100, 100);
-            WeakEntityTests.AddEntity(form, "Company", 500, 100);
+            Ui.AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Company", 500, 100);
             Ui.RightClick(form, 300, 100);
             Ui.Pick(form, "Add relationship", f =>
             {
@@ -65,9 +65,7 @@ namespace lanreVo.Tests
         static frmMain SaveAndReopen(frmMain form, string path)
         {
             Ui.Menu(form, "mnFile_Save");
-            var again = Ui.MainWindow();
-            Ui.Menu(again, "mnFile_Open", path);
-            return again;
+            return Ui.Reopen(path);
         }
 
         static string[] Describe(IHasSingleAttribute owner)

@@ -61,9 +61,7 @@ namespace lanreVo.Tests
 
         static string Reopen(string path, out CShape.EntityRelationship er)
         {
-            var form = Ui.MainWindow();
-            Ui.Menu(form, "mnFile_Open", path);
-            er = Ui.Model(form);
+            er = Ui.Model(Ui.Reopen(path));
             return System.IO.File.ReadAllText(path);
         }
 

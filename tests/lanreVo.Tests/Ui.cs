@@ -49,12 +49,6 @@ namespace lanreVo.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
-        /// <summary>Runs the modal dialog's own OK path: its Load runs, fill fills it, ok is clicked.</summary>
-        public static void ShowDialog(Form dialog, Action<Form> fill, string ok = "btOK")
-        {
-            Run(() => dialog.ShowDialog(), null, f => { fill(f); Click(f, ok); });
-        }
-
         public static string NewFile()
         {
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
@@ -133,6 +127,22 @@ namespace lanreVo.Tests
         {
             Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Right, x, y);
             Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Right, x, y);
+        }
+
+        /// <summary>The canvas menu's "Add entity" at (x, y), named name.</summary>
+        public static Shape.erEntity AddEntity(frmMain form, string name, int x, int y)
+        {
+            RightClick(form, x, y);
+            Pick(form, "Add entity", f => { Find<TextBox>(f, "txtName").Text = name; Click(f, "btOK"); });
+            return Model(form).Entities.Find(en => en.Text == name);
+        }
+
+        /// <summary>File > Open of path in a new main window.</summary>
+        public static frmMain Reopen(string path)
+        {
+            var form = MainWindow();
+            Menu(form, "mnFile_Open", path);
+            return form;
         }
 
         public static CShape.EntityRelationship Model(frmMain form)

@@ -9,11 +9,6 @@ namespace lanreVo.Tests
 {
     public class WeakEntityTests
     {
-        internal static void AddEntity(frmMain form, string name, int x, int y)
-        {
-            Ui.RightClick(form, x, y);
-            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = name; Ui.Click(f, "btOK"); });
-        }
 
         /// <summary>Picks an entity in the left list and clicks the arrow that makes it an owner.</summary>
         internal static void Own(Form f, string owner)
@@ -40,9 +35,7 @@ namespace lanreVo.Tests
         static frmMain SaveAndReopen(frmMain form, string path)
         {
             Ui.Menu(form, "mnFile_Save");
-            var again = Ui.MainWindow();
-            Ui.Menu(again, "mnFile_Open", path);
-            return again;
+            return Ui.Reopen(path);
         }
 
         static string[] Cards(erWeakEntity we)
@@ -55,8 +48,8 @@ namespace lanreVo.Tests
         {
             string path = Ui.NewFile();
             var form = FileMenuTests.NewModel("ER", path);
-            AddEntity(form, "Person", 100, 100);
-            AddEntity(form, "Company", 400, 100);
+            Ui.AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Company", 400, 100);
 
             Ui.RightClick(form, 250, 400);
             Ui.Pick(form, "Add weak entity", f =>
@@ -87,8 +80,8 @@ namespace lanreVo.Tests
         {
             string path = Ui.NewFile();
             var form = FileMenuTests.NewModel("ER", path);
-            AddEntity(form, "Person", 100, 100);
-            AddEntity(form, "Company", 400, 100);
+            Ui.AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Company", 400, 100);
             AddWeakEntity(form, 250, 400, "Child", "Has", "Person", "Company");
             form = SaveAndReopen(form, path);
 
@@ -117,7 +110,7 @@ namespace lanreVo.Tests
         {
             string path = Ui.NewFile();
             var form = FileMenuTests.NewModel("ER", path);
-            AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Person", 100, 100);
             AddWeakEntity(form, 250, 400, "Child", "Has", "Person");
             form = SaveAndReopen(form, path);
 
@@ -141,7 +134,7 @@ namespace lanreVo.Tests
         public void NamesMustBeFreeAndARenameFreesTheOldOnes()
         {
             var form = FileMenuTests.NewModel("ER", Ui.NewFile());
-            AddEntity(form, "Person", 100, 100);
+            Ui.AddEntity(form, "Person", 100, 100);
             AddWeakEntity(form, 250, 400, "Child", "Has", "Person");
             Ui.RightClick(form, 260, 410);
             Ui.Pick(form, "Edit", f => { Ui.Find<TextBox>(f, "txtName").Text = "Kid"; Ui.Find<TextBox>(f, "txtMQH").Text = "Raises"; Ui.Click(f, "btOk"); });
