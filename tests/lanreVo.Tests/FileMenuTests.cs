@@ -58,21 +58,20 @@ namespace lanreVo.Tests
             Assert.Equal(new[] { "Wrong format." }, Ui.Messages);
             Assert.Null(Ui.Model(form));
         }
+
         [Fact]
         public void SaveAsCopiesTheModelAndBothFilesReopen()
         {
             string path = Ui.NewFile(), copy = Ui.NewFile();
             var form = NewModel("TimeER", path);
-            Ui.RightClick(form, 100, 100);
-            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = "Person"; Ui.Click(f, "btOK"); });
+            Ui.AddEntity(form, "Person", 100, 100);
 
             Ui.Menu(form, "mnFile_SaveAs", copy);
 
             Assert.Equal(copy, Ui.Model(form).FileName);
             foreach (string file in new[] { path, copy })
             {
-                var reopened = Ui.MainWindow();
-                Ui.Menu(reopened, "mnFile_Open", file);
+                var reopened = Ui.Reopen(file);
                 Assert.IsType<TimeER.EntityRelationship>(Ui.Model(reopened));
                 Assert.Equal("Person", Ui.Model(reopened).Entities[0].Text);
             }

@@ -56,8 +56,7 @@ namespace lanreVo.Tests
         public void AnAddInIsListedUnderPluginAndGetsTheOpenModel()
         {
             var form = FileMenuTests.NewModel("ER", Ui.NewFile());
-            Ui.RightClick(form, 100, 100);
-            Ui.Pick(form, "Add entity", f => { Ui.Find<TextBox>(f, "txtName").Text = "Person"; Ui.Click(f, "btOK"); });
+            Ui.AddEntity(form, "Person", 100, 100);
             var menu = (ToolStripMenuItem)typeof(frmMain).GetField("mnPlugIn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             var addins = (List<ITimeERAddin>)typeof(frmMain).GetField("ipis", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
