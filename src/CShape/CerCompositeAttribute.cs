@@ -292,7 +292,7 @@ namespace lanreVo.CShape
             node.Attributes["ownerid"].Value = ((HasMenuShape) parent).Id.ToString();
             string xpath = "";
             // The child order of each owner type is fixed: an entity keeps compositeatts at index
-            // 1, and a weak entity uses index 0. Changing the insert layout breaks these indexes.
+            // 1, and a weak entity uses index 2. Changing the insert layout breaks these indexes.
             if (parent is erEntity)
             {
                 xpath = "/model/entities/entity[@id='" + ((HasMenuShape) parent).Id.ToString() + "']";
@@ -303,7 +303,7 @@ namespace lanreVo.CShape
             {
                 xpath = "/model/weakentities/weakentity[@id='" + ((HasMenuShape) parent).Id.ToString() + "']";
                 XmlNode temp = XMLHelper.doc.SelectSingleNode(xpath);
-                temp.ChildNodes[0].AppendChild(node);
+                temp.ChildNodes[2].AppendChild(node);
             }
             if (parent is erCompositeAttribute)
             {
@@ -311,7 +311,7 @@ namespace lanreVo.CShape
                 XmlNode temp = XMLHelper.doc.SelectSingleNode(xpath);
                 // A nested composite is stored as a sibling in its owner's container list; ownerid
                 // alone records the nesting.
-                temp.ParentNode.ParentNode.ChildNodes[1].AppendChild(node);
+                temp.ParentNode.AppendChild(node);
             }
             XMLHelper.doc.Save(FileName);
         }

@@ -14,7 +14,7 @@ namespace lanreVo.Tests
     public class AttributeTests
     {
         /// <summary>Selects the shape at (x, y) with a left click, then clicks its red dot: its add menu opens.</summary>
-        static void RedDot(frmMain form, int x, int y)
+        internal static void RedDot(frmMain form, int x, int y)
         {
             Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, x, y);
             Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, x, y);
@@ -34,7 +34,7 @@ namespace lanreVo.Tests
             if (f.DialogResult == DialogResult.None) Ui.Click(f, "btCancel");
         }
 
-        static void Name(frmMain form, string item, string name)
+        internal static void Name(frmMain form, string item, string name)
         {
             Ui.Pick(form, item, f =>
             {
@@ -67,7 +67,7 @@ namespace lanreVo.Tests
             return form;
         }
 
-        static string Describe(erCompositeAttribute c)
+        internal static string Describe(erCompositeAttribute c)
         {
             return c.Text + ":" + c.ValueType + ":" + ((SizableShape)c.Parent).Text + "[" + string.Join(",", c.SingleAttributes.Select(s => s.Text))
                 + "]{" + string.Join(";", c.CompositeAttributes.Select(Describe)) + "}";

@@ -105,6 +105,35 @@ namespace lanreVo.Tests
             Assert.Equal(new[] { "Kid(0,N)", "Person(0,1)", "Company(2,5)" }, Cards(we));
         }
 
+        /// <summary>
+        /// A weak entity holds composite attributes as an entity does: a nested composite and single
+        /// attributes under both are saved without a crash, come back on reopen, and leave the cards readable.
+        /// </summary>
+        [Fact]
+        public void CompositeTreeOnAWeakEntitySavesAndReopens()
+        {
+            string path = Ui.NewFile();
+            var form = FileMenuTests.NewModel("ER", path);
+            Ui.AddEntity(form, "Person", 100, 100);
+            AddWeakEntity(form, 250, 400, "Child", "Has", "Person");
+            AttributeTests.RedDot(form, 260, 410);
+            AttributeTests.Name(form, "Add composite attribute", "Addr");
+            var addr = Ui.Model(form).WeakEntities[0].CompositeAttributes[0].Location;
+            AttributeTests.RedDot(form, addr.X + 10, addr.Y + 10);
+            AttributeTests.Name(form, "Add composite attribute", "Street");
+            AttributeTests.RedDot(form, addr.X + 10, addr.Y + 10);
+            AttributeTests.Name(form, "Add single attribute", "City");
+            var street = Ui.Model(form).WeakEntities[0].CompositeAttributes[0].CompositeAttributes[0].Location;
+            AttributeTests.RedDot(form, street.X + 10, street.Y + 10);
+            AttributeTests.Name(form, "Add single attribute", "Number");
+            form = SaveAndReopen(form, path);
+
+            erWeakEntity we = Assert.Single(Ui.Model(form).WeakEntities);
+            Assert.Equal("Addr:Single_valued:Child[City]{Street:Single_valued:Addr[Number]{}}",
+                AttributeTests.Describe(Assert.Single(we.CompositeAttributes)));
+            Assert.Equal(new[] { "Child(0,1)", "Person(0,1)" }, Cards(we));
+        }
+
         [Fact]
         public void DeleteRemovesTheWeakEntityFromTheFile()
         {
