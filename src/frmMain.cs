@@ -60,6 +60,7 @@ namespace lanreVo
                 HatchBrush b = new HatchBrush(HatchStyle.Cross,
                     Color.FromArgb(240, 240, 240), Color.White);
                 g.FillRectangle(b, 0, 0, Width, Height);
+                b.Dispose();
                 er.Paint(g);
                 gm.Render(g);
             }

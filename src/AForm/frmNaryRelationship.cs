@@ -109,7 +109,7 @@ namespace lanreVo.AForm {
         public void SetNew() {
             erRelationShip rs;
             er.CreateRelationShip(out rs);
-            rs.Text = txtName.Text;
+            rs.Text = txtName.Text.Trim();
             rs.Size = new Size(80, 60);
             rs.Id = er.currentID;
             rs.Location = er.MyForm.CurrentPoint;
@@ -170,6 +170,7 @@ namespace lanreVo.AForm {
             else relationship.VePhai = null;
             UpdateMore(ref relationship);
             relationship = null;
+            er.MyForm.Invalidate();
         }
 
         public void InitNew() {
@@ -316,6 +317,7 @@ namespace lanreVo.AForm {
                 if (txtPhai.Text.Length > 0) {
                     txtPhai.Text = "";
                 }
+                txtName_TextChanged(null, null);
                 if (lstJoin.Items.Count < 3) btBottom.Enabled = false;
             } else if (lstJoin.Items.Count > 0) MessageBox.Show("To chose the object which you want to remove.");
         }

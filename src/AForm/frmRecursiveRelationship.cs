@@ -91,7 +91,7 @@ namespace lanreVo.AForm
 
             erRelationShip re = null;
             er.CreateRelationShip(out re);
-            re.Text = txtName.Text;
+            re.Text = txtName.Text.Trim();
             re.Size = new System.Drawing.Size(80, 60);
             re.Id = er.currentID;
             re.Location = er.MyForm.CurrentPoint;
@@ -179,6 +179,7 @@ namespace lanreVo.AForm
             relationship.Cards[1].Max = getMax2();
             UpdateMore(ref relationship);
             relationship = null;
+            er.MyForm.Invalidate();
         }
 
         /// <summary>
@@ -305,6 +306,7 @@ namespace lanreVo.AForm
             if (chk1.Checked)
                 num1max.Enabled = false;
             else num1max.Enabled = true;
+            GetText();
         }
 
         private void chk2_CheckedChanged(object sender, EventArgs e)
@@ -312,6 +314,7 @@ namespace lanreVo.AForm
             if (chk2.Checked)
                 num2max.Enabled = false;
             else num2max.Enabled = true;
+            GetText();
         }
 
         private void btCancel_Click(object sender, EventArgs e)

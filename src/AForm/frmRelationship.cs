@@ -211,7 +211,7 @@ namespace lanreVo.AForm
 
             Shape.erRelationShip mainShape;
             er.CreateRelationShip(out mainShape);
-            mainShape.Text = txtName.Text;
+            mainShape.Text = txtName.Text.Trim();
             mainShape.Size = new Size(80, 60);
             // Each read of currentID hands out the next id: the relationship and its two cards get
             // three ids in a row.
@@ -293,6 +293,7 @@ namespace lanreVo.AForm
             relationship.Cards[1].Max = GetMax2();
             UpdateMore(ref relationship);
             relationship = null;
+            er.MyForm.Invalidate();
         }
         #endregion Set
 
@@ -403,6 +404,7 @@ namespace lanreVo.AForm
                 num1max.Enabled = false;
             else
                 num1max.Enabled = true;
+            GetText();
         }
 
         private void chk2_CheckedChanged(object sender, EventArgs e)
@@ -411,6 +413,7 @@ namespace lanreVo.AForm
                 num2max.Enabled = false;
             else
                 num2max.Enabled = true;
+            GetText();
         }
 
         private void txtName_TextChanged(object sender, EventArgs e)
@@ -422,7 +425,10 @@ namespace lanreVo.AForm
                 GetText();
             }
             else
+            {
                 btOk.Enabled = false;
+                GetText();
+            }
         }
 
         private void frmRelationship_Load(object sender, EventArgs e)
@@ -456,15 +462,14 @@ namespace lanreVo.AForm
 
         private void cmbB1_Validating(object sender, CancelEventArgs e)
         {
-            // Text that is not in the list falls back to the first item. This assumes the list has
-            // at least one item.
-            if (cmbB1.Items.IndexOf(cmbB1.Text) == -1)
+            // Text that is not in the list falls back to the first item, when there is one.
+            if (cmbB1.Items.IndexOf(cmbB1.Text) == -1 && cmbB1.Items.Count > 0)
                 cmbB1.SelectedIndex = 0;
         }
 
         private void cmbB2_Validating(object sender, CancelEventArgs e)
         {
-            if (cmbB2.Items.IndexOf(cmbB2.Text) == -1)
+            if (cmbB2.Items.IndexOf(cmbB2.Text) == -1 && cmbB2.Items.Count > 0)
                 cmbB2.SelectedIndex = 0;
         }
 

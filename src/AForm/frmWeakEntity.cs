@@ -372,6 +372,8 @@ namespace lanreVo.AForm
 					this.lstEntity.Items.Remove(flagxoa);
 					this.lstOwnerEntity.Items.Add(flagxoa);
 					this.btRemove.Enabled = true;
+					// OK depends on the owner count too, so it is checked again.
+					this.txtName_TextChanged(null, null);
 				}
 				else
 				{
@@ -394,6 +396,7 @@ namespace lanreVo.AForm
 				// The parallel lists are trimmed at the same index as the removed list item.
 				this.mins.RemoveAt(s);
 				this.maxs.RemoveAt(s);
+				this.txtName_TextChanged(null, null);
 			}
 			else
 			{

@@ -73,14 +73,12 @@ namespace lanreVo.XML
             try
             {
                 doc.Load(fileName);
-                XmlNode node = doc.SelectSingleNode(xPath);
-                while (node != null)
+                // Every match is listed before any is removed, so a positional path such as
+                // item[1] removes only the node it names, not each one that moves into its place.
+                foreach (XmlNode node in doc.SelectNodes(xPath).Cast<XmlNode>().ToList())
                 {
                     XmlNode cha = node.ParentNode;
                     cha.RemoveChild(node);
-                    // Re-selecting after each removal avoids holding a live node list while the
-                    // tree is being changed.
-                    node = doc.SelectSingleNode(xPath);
                 }
 
                 doc.Save(fileName);

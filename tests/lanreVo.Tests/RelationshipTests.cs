@@ -170,8 +170,8 @@ namespace lanreVo.Tests
 
         /// <summary>
         /// The n-ary dialog is shared: a new relationship does not get the determined end chosen
-        /// for the previous one, and an edit after an add given up with one end joined can still
-        /// choose it.
+        /// for the previous one, and an edit after an add given up with two ends joined can still
+        /// choose it. OK needs three ends: it goes off again when one of three is taken out.
         /// </summary>
         [Fact]
         public void NaryDialogStartsFromTheRelationshipItOpensOn()
@@ -188,11 +188,47 @@ namespace lanreVo.Tests
             Assert.Null(Get(form, "R4").VePhai);
 
             Ui.RightClick(form, 700, 600);
-            Ui.Pick(form, "Add n-ary relationship", f => { Join(f, "A", 0, 1); Ui.Click(f, "btCnl"); });
+            bool okWithTwo = true;
+            Ui.Pick(form, "Add n-ary relationship", f =>
+            {
+                Join(f, "A", 0, 1); Join(f, "B", 0, 1); Join(f, "C", 0, 1);
+                Ui.Find<TextBox>(f, "txtName").Text = "R5";
+                Ui.Find<ListBox>(f, "lstJoin").SelectedItem = "C";
+                Click(f, "btLeft");
+                okWithTwo = Ui.Find<Button>(f, "btOk").Enabled;
+                Ui.Click(f, "btCnl");
+            });
+            Assert.False(okWithTwo);
             Ui.RightClick(form, 740, 380);
             Ui.Pick(form, "Edit", f => { Ui.Find<ListBox>(f, "lstJoin").SelectedItem = "B"; Click(f, "btBottom"); Ui.Click(f, "btOk"); });
             Ui.Menu(form, "mnFile_Save");
             Assert.Equal("R4: A:(0,1) B:(0,1) C:(0,1) -->B []", Show(Get(Ui.Reopen(path), "R4")));
+        }
+
+        /// <summary>
+        /// With no entity in the model the binary dialog's end boxes are empty: leaving them is
+        /// harmless, and OK says that two entities are needed.
+        /// </summary>
+        [Fact]
+        public void BinaryDialogWithoutEntities()
+        {
+            var form = FileMenuTests.NewModel("ER", Ui.NewFile());
+            Exception left = null;
+            Ui.Messages.Clear();
+            Ui.RightClick(form, R1.X, R1.Y);
+            // Posted to the dialog's own loop, so Ui answers the message box OK opens meanwhile.
+            Ui.Pick(form, "Add relationship", f => f.BeginInvoke((Action)(() =>
+            {
+                foreach (string box in new[] { "cmbB1", "cmbB2" })
+                    try { typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<ComboBox>(f, box), new object[] { new System.ComponentModel.CancelEventArgs() }); }
+                    catch (TargetInvocationException e) { left = e.InnerException; }
+                Ui.Find<TextBox>(f, "txtName").Text = "R1";
+                Ui.Click(f, "btOk");
+                Ui.Click(f, "btCancel");
+            })));
+            Assert.Null(left);
+            Assert.Equal(new[] { "To chose two different entities." }, Ui.Messages);
+            Assert.Empty(Ui.Model(form).Relationships);
         }
 
         /// <summary>

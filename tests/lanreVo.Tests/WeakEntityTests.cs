@@ -75,6 +75,30 @@ namespace lanreVo.Tests
             Assert.Equal(new[] { "Child(1,3)", "Person(0,1)", "Company(1,N)" }, Cards(we));
         }
 
+        /// <summary>OK follows the owner list: it needs both names and at least one owner, in whatever order they are given.</summary>
+        [Fact]
+        public void OkNeedsAnOwnerWhenTheListChanges()
+        {
+            var form = FileMenuTests.NewModel("ER", Ui.NewFile());
+            Ui.AddEntity(form, "Person", 100, 100);
+            var ok = new System.Collections.Generic.List<bool>();
+            Ui.RightClick(form, 250, 400);
+            Ui.Pick(form, "Add weak entity", f =>
+            {
+                Ui.Find<TextBox>(f, "txtMQH").Text = "Has";
+                Ui.Find<TextBox>(f, "txtName").Text = "Child";
+                Own(f, "Person");
+                ok.Add(Ui.Find<Button>(f, "btOk").Enabled);
+                Ui.Find<ListBox>(f, "lstOwnerEntity").SelectedIndex = 0;
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Ui.Find<Control>(f, "btRemove"), new object[] { EventArgs.Empty });
+                ok.Add(Ui.Find<Button>(f, "btOk").Enabled);
+                Ui.Click(f, "btCnl");
+            });
+            Assert.Equal(new[] { true, false }, ok);
+            Assert.Empty(Ui.Model(form).WeakEntities);
+        }
+
         [Fact]
         public void EditRenamesTheWeakEntityAndChangesAnOwnersCard()
         {
@@ -147,6 +171,8 @@ namespace lanreVo.Tests
             Ui.Messages.Clear();
             Ui.Pick(form, "Delete");
             Assert.Equal(new[] { "Do you want to delete weak entity Child ?" }, Ui.Messages);
+            Assert.Empty(Ui.Model(form).WeakEntityNames);
+            Assert.Equal(new[] { "Person" }, Ui.Model(form).EntityNames.ToArray());
             form = SaveAndReopen(form, path);
 
             Assert.Empty(Ui.Model(form).WeakEntities);

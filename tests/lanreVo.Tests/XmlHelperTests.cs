@@ -27,6 +27,9 @@ namespace lanreVo.Tests
             var node = XMLHelper.Select("/model/items/item[@id='1']", path);
             Assert.Equal(new[] { "B", "second" }, new[] { node.Attributes["name"].Value, node.InnerText });
 
+            Assert.True(XMLHelper.Delete("/model/items/item[1]", path));
+            Assert.Null(XMLHelper.Select("/model/items/item[@id='1']", path));
+            Assert.Equal(1, XMLHelper.Selects("/model/items/item", path).Count);
             Assert.True(XMLHelper.Delete("/model/items/item", path));
             Assert.Equal(0, XMLHelper.Selects("/model/items/item", path).Count);
         }
