@@ -122,7 +122,8 @@ namespace lanreVo.CShape
         {
             if (point.IsViewing)
             {
-                g.FillPath(new SolidBrush(MovableShape.ViewingForeColor), point.Path);
+                using (var brush = new SolidBrush(MovableShape.ViewingForeColor))
+                    g.FillPath(brush, point.Path);
             }
 
             if (point.Selected)
@@ -150,13 +151,15 @@ namespace lanreVo.CShape
 
             if (card.IsViewing)
             {
-                g.DrawString(text, erCard.TextFont,
-                            new SolidBrush(MovableShape.ViewingForeColor), new Point(card.Location.X, card.Location.Y));
+                using (var brush = new SolidBrush(MovableShape.ViewingForeColor))
+                    g.DrawString(text, erCard.TextFont,
+                                brush, new Point(card.Location.X, card.Location.Y));
             }
             else
             {
-                g.DrawString(text, erCard.TextFont,
-                new SolidBrush(TaggedShape.ForeColor), new Point(card.Location.X, card.Location.Y));
+                using (var brush = new SolidBrush(TaggedShape.ForeColor))
+                    g.DrawString(text, erCard.TextFont,
+                    brush, new Point(card.Location.X, card.Location.Y));
             }
 
             if (card.Selected)

@@ -143,7 +143,8 @@ namespace lanreVo.CShape
             string text = attribute.Text;
             if (attribute.IsViewing)
             {
-                g.FillPath(new SolidBrush(erCompositeAttribute.ViewingBackColor), attribute.Path);
+                using (var brush = new SolidBrush(erCompositeAttribute.ViewingBackColor))
+                    g.FillPath(brush, attribute.Path);
 
                 // A multivalued attribute gets a double outline: a 4-pixel outline in the fore
                 // color, then a 2-pixel stroke in the back color over it, which leaves two thin
@@ -151,32 +152,37 @@ namespace lanreVo.CShape
                 if (attribute.ValueType == "Multivalued")
                 {
                     Pen p = new Pen(erCompositeAttribute.ViewingBackColor, 2);
-                    attribute.OutlinePen = new Pen(new SolidBrush(erCompositeAttribute.ViewingForeColor), 4);
+                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
+                    attribute.OutlinePen = new Pen(erCompositeAttribute.ViewingForeColor, 4);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                     g.DrawPath(p, attribute.Path);
                     p.Dispose();
                 }
                 else
                 {
-                    attribute.OutlinePen = new Pen(new SolidBrush(erCompositeAttribute.ViewingForeColor));
+                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
+                    attribute.OutlinePen = new Pen(erCompositeAttribute.ViewingForeColor);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                 }
             }
             else
             {
-                g.FillPath(new SolidBrush(erCompositeAttribute.BackColor), attribute.Path);
+                using (var brush = new SolidBrush(erCompositeAttribute.BackColor))
+                    g.FillPath(brush, attribute.Path);
 
                 if (attribute.ValueType == "Multivalued")
                 {
                     Pen p = new Pen(erCompositeAttribute.BackColor, 2);
-                    attribute.OutlinePen = new Pen(new SolidBrush(erCompositeAttribute.ForeColor), 4);
+                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
+                    attribute.OutlinePen = new Pen(erCompositeAttribute.ForeColor, 4);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                     g.DrawPath(p, attribute.Path);
                     p.Dispose();
                 }
                 else
                 {
-                    attribute.OutlinePen = new Pen(new SolidBrush(erCompositeAttribute.ForeColor));
+                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
+                    attribute.OutlinePen = new Pen(erCompositeAttribute.ForeColor);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                 }
             }
@@ -186,14 +192,16 @@ namespace lanreVo.CShape
 
             if (attribute.IsViewing)
             {
-                g.DrawString(text, erCompositeAttribute.TextFont,
-                             new SolidBrush(erCompositeAttribute.ViewingForeColor),
-                             attribute.GetExtendedRegion(), SizableShape.StringFormat);
+                using (var brush = new SolidBrush(erCompositeAttribute.ViewingForeColor))
+                    g.DrawString(text, erCompositeAttribute.TextFont,
+                                 brush,
+                                 attribute.GetExtendedRegion(), SizableShape.StringFormat);
             }
             else
             {
-                g.DrawString(text, erCompositeAttribute.TextFont, new SolidBrush(erCompositeAttribute.ForeColor),
-                             attribute.GetExtendedRegion(), SizableShape.StringFormat);
+                using (var brush = new SolidBrush(erCompositeAttribute.ForeColor))
+                    g.DrawString(text, erCompositeAttribute.TextFont, brush,
+                                 attribute.GetExtendedRegion(), SizableShape.StringFormat);
             }
 
             if (attribute.Selected)

@@ -90,15 +90,19 @@ namespace lanreVo.CShape
 
             if (entity.IsViewing)
             {
-                g.FillPath(new SolidBrush(erEntity.ViewingBackColor), entity.Path);
-                Pen p = new Pen(new SolidBrush(erEntity.ViewingForeColor));
+                using (var brush = new SolidBrush(erEntity.ViewingBackColor))
+                    g.FillPath(brush, entity.Path);
+                Pen p = new Pen(erEntity.ViewingForeColor);
                 g.DrawPath(p, entity.Path);
+                p.Dispose();
             }
             else
             {
-                g.FillPath(new SolidBrush(erEntity.BackColor), entity.Path);
-                Pen p = new Pen(new SolidBrush(erEntity.ForeColor));
+                using (var brush = new SolidBrush(erEntity.BackColor))
+                    g.FillPath(brush, entity.Path);
+                Pen p = new Pen(erEntity.ForeColor);
                 g.DrawPath(p, entity.Path);
+                p.Dispose();
             }
 
             //draw more             
@@ -106,13 +110,15 @@ namespace lanreVo.CShape
 
             if (entity.IsViewing)
             {
-                g.DrawString(text, erEntity.TextFont, new SolidBrush(erEntity.ViewingForeColor),
-                             entity.GetExtendedRegion(), SizableShape.StringFormat);
+                using (var brush = new SolidBrush(erEntity.ViewingForeColor))
+                    g.DrawString(text, erEntity.TextFont, brush,
+                                 entity.GetExtendedRegion(), SizableShape.StringFormat);
             }
             else
             {
-                g.DrawString(text, erEntity.TextFont, new SolidBrush(erEntity.ForeColor), entity.GetExtendedRegion(),
-                             SizableShape.StringFormat);
+                using (var brush = new SolidBrush(erEntity.ForeColor))
+                    g.DrawString(text, erEntity.TextFont, brush, entity.GetExtendedRegion(),
+                                 SizableShape.StringFormat);
             }
 
             if (entity.Selected)
@@ -131,8 +137,9 @@ namespace lanreVo.CShape
 
         public void DrawLine(erEntity entity, Graphics g)
         {
-            Pen p = new Pen(new SolidBrush(erEntity.ForeColor));
+            Pen p = new Pen(erEntity.ForeColor);
             myCompositeAttribute.DrawLine(entity, g, p);
+            p.Dispose();
         }
 
         public void DrawLine(List<erEntity> entities, Graphics g)
@@ -164,8 +171,9 @@ namespace lanreVo.CShape
 
         public virtual void DrawKT(erEntity en, Point p, Graphics g)
         {
-            var pen = new Pen(new SolidBrush(TaggedShape.ForeColor));
+            var pen = new Pen(TaggedShape.ForeColor);
             kt.DrawKTArrow(en, pen, p , g);           
+            pen.Dispose();
         }
 
         #endregion

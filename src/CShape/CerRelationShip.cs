@@ -305,7 +305,7 @@ namespace lanreVo.CShape
         /// </summary>
         public void DrawLine(erRelationShip relationship, Graphics g)
         {
-            Pen pen = new Pen(new SolidBrush(TaggedShape.ForeColor), 1f);
+            Pen pen = new Pen(TaggedShape.ForeColor, 1f);
 
             myCerSingleAttribute.DrawLine(relationship, g, pen);
 
@@ -319,6 +319,7 @@ namespace lanreVo.CShape
                 ccard.Render(card, g);
                 ccard.Render(card.MyPoint, g);
             }
+            pen.Dispose();
         }
         /// <summary>
         /// The tip sits where the line from the owner's centre toward p leaves the owner's path,
@@ -348,7 +349,8 @@ namespace lanreVo.CShape
                 tip,
                 new Point(back.X - dy * 5 / 12, back.Y + dx * 5 / 12),
                 new Point(back.X + dy * 5 / 12, back.Y - dx * 5 / 12) };
-            g.FillPolygon(new SolidBrush(TaggedShape.ForeColor), head);
+            using (var brush = new SolidBrush(TaggedShape.ForeColor))
+                g.FillPolygon(brush, head);
         }
         public void DrawLine(List<erRelationShip> res, Graphics g)
         {
@@ -372,14 +374,18 @@ namespace lanreVo.CShape
             string text = relationship.Text;
             if (relationship.IsViewing)
             {
-                g.FillPath(new SolidBrush(HasMenuShape.ViewingBackColor), relationship.Path);
-                relationship.OutlinePen = new Pen(new SolidBrush(MovableShape.ViewingForeColor), 1f);
+                using (var brush = new SolidBrush(HasMenuShape.ViewingBackColor))
+                    g.FillPath(brush, relationship.Path);
+                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
+                relationship.OutlinePen = new Pen(MovableShape.ViewingForeColor, 1f);
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
             }
             else
             {
-                g.FillPath(new SolidBrush(HasMenuShape.BackColor), relationship.Path);
-                relationship.OutlinePen = new Pen(new SolidBrush(TaggedShape.ForeColor), 1f);
+                using (var brush = new SolidBrush(HasMenuShape.BackColor))
+                    g.FillPath(brush, relationship.Path);
+                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
+                relationship.OutlinePen = new Pen(TaggedShape.ForeColor, 1f);
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
             }
             //text
@@ -387,11 +393,13 @@ namespace lanreVo.CShape
 
             if (relationship.IsViewing)
             {
-                g.DrawString(text, erRelationShip.TextFont, new SolidBrush(MovableShape.ViewingForeColor), relationship.GetExtendedRegion(), SizableShape.StringFormat);
+                using (var brush = new SolidBrush(MovableShape.ViewingForeColor))
+                    g.DrawString(text, erRelationShip.TextFont, brush, relationship.GetExtendedRegion(), SizableShape.StringFormat);
             }
             else
             {
-                g.DrawString(text, erRelationShip.TextFont, new SolidBrush(TaggedShape.ForeColor), relationship.GetExtendedRegion(), SizableShape.StringFormat);
+                using (var brush = new SolidBrush(TaggedShape.ForeColor))
+                    g.DrawString(text, erRelationShip.TextFont, brush, relationship.GetExtendedRegion(), SizableShape.StringFormat);
             }
             if (relationship.Selected)
             {

@@ -115,7 +115,8 @@ namespace lanreVo.CShape
             // branches below then paints over it with fillColor.
             if (!attribute.IsViewing)
             {
-                g.FillPath(new SolidBrush(HasMenuShape.BackColor), attribute.Path);
+                using (var brush = new SolidBrush(HasMenuShape.BackColor))
+                    g.FillPath(brush, attribute.Path);
             }
 
             if (attribute.ValueType == "Multivalued")
@@ -123,22 +124,26 @@ namespace lanreVo.CShape
                 //multivalued attributes get a double outline
                 using (var innerPen = new Pen(fillColor, 2f))
                 {
-                    // OutlinePen is stored on the attribute rather than disposed here, so each
-                    // call swaps in a new pen.
-                    attribute.OutlinePen = new Pen(new SolidBrush(foreColor), 4f);
-                    g.FillPath(new SolidBrush(fillColor), attribute.Path);
+                    // OutlinePen stays stored on the attribute; each call disposes the previous
+                    // pen and swaps in a new one.
+                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
+                    attribute.OutlinePen = new Pen(foreColor, 4f);
+                    using (var brush = new SolidBrush(fillColor))
+                        g.FillPath(brush, attribute.Path);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                     g.DrawPath(innerPen, attribute.Path);
                 }
             }
             else
             {
-                attribute.OutlinePen = new Pen(new SolidBrush(foreColor), 1f);
+                if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
+                attribute.OutlinePen = new Pen(foreColor, 1f);
                 // A derived attribute gets a dashed outline. The pen is reset to solid before
                 // drawing a primary-key underline, so that underline stays solid even on a dashed
                 // ellipse.
                 if (attribute.RefType == "Derived Attribute") attribute.OutlinePen.DashStyle = DashStyle.Dash;
-                g.FillPath(new SolidBrush(fillColor), attribute.Path);
+                using (var brush = new SolidBrush(fillColor))
+                    g.FillPath(brush, attribute.Path);
                 g.DrawPath(attribute.OutlinePen, attribute.Path);
                 if (attribute.KeyType == "Primary_Key")
                 {
@@ -157,7 +162,8 @@ namespace lanreVo.CShape
             // outline so the outline does not cover it.
             DrawMore(attribute, ref text, g);
 
-            g.DrawString(text, Attribute.TextFont, new SolidBrush(foreColor), attribute.GetExtendedRegion(), SizableShape.StringFormat);
+            using (var brush = new SolidBrush(foreColor))
+                g.DrawString(text, Attribute.TextFont, brush, attribute.GetExtendedRegion(), SizableShape.StringFormat);
 
             if (attribute.Selected)
             {

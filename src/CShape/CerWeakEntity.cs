@@ -264,7 +264,7 @@ namespace lanreVo.CShape
         /// </summary>
         public void DrawLine(erWeakEntity entity, Graphics g)
         {
-            Pen pen = new Pen(new SolidBrush(TaggedShape.ForeColor), 1f);
+            Pen pen = new Pen(TaggedShape.ForeColor, 1f);
 
             myCompositeAttribute.DrawLine(entity, g, pen);
 
@@ -276,6 +276,7 @@ namespace lanreVo.CShape
                 ccard.Render(card, g);
                 ccard.Render(card.MyPoint, g);
             }
+            pen.Dispose();
         }
         public void DrawLine(List<erWeakEntity> entities, Graphics g)
         {
@@ -301,11 +302,13 @@ namespace lanreVo.CShape
             string text = entity.Text;
             if (entity.IsViewing)
             {
-                g.FillPath(new SolidBrush(HasMenuShape.ViewingBackColor), entity.Path);
+                using (var brush = new SolidBrush(HasMenuShape.ViewingBackColor))
+                    g.FillPath(brush, entity.Path);
                 Pen pen = new Pen(HasMenuShape.ViewingBackColor, 1f);
                 // A 3-pixel outline with a 1-pixel back-colour line over it leaves two thin edges,
                 // giving the double border of a weak entity.
-                entity.OutlinePen = new Pen(new SolidBrush(MovableShape.ViewingForeColor), 3f);
+                if (entity.OutlinePen != null) entity.OutlinePen.Dispose();
+                entity.OutlinePen = new Pen(MovableShape.ViewingForeColor, 3f);
 
                 g.DrawPath(entity.OutlinePen, entity.Path);
                 g.DrawPath(pen, entity.Path);
@@ -313,9 +316,11 @@ namespace lanreVo.CShape
             }
             else
             {
-                g.FillPath(new SolidBrush(HasMenuShape.BackColor), entity.Path);
+                using (var brush = new SolidBrush(HasMenuShape.BackColor))
+                    g.FillPath(brush, entity.Path);
                 Pen pen = new Pen(HasMenuShape.BackColor, 1f);
-                entity.OutlinePen = new Pen(new SolidBrush(TaggedShape.ForeColor), 3f);
+                if (entity.OutlinePen != null) entity.OutlinePen.Dispose();
+                entity.OutlinePen = new Pen(TaggedShape.ForeColor, 3f);
                 g.DrawPath(entity.OutlinePen, entity.Path);
                 g.DrawPath(pen, entity.Path);
                 pen.Dispose();
@@ -325,11 +330,13 @@ namespace lanreVo.CShape
 
             if (entity.IsViewing)
             {
-                g.DrawString(text, erWeakEntity.TextFont, new SolidBrush(MovableShape.ViewingForeColor), entity.GetExtendedRegion(), SizableShape.StringFormat);
+                using (var brush = new SolidBrush(MovableShape.ViewingForeColor))
+                    g.DrawString(text, erWeakEntity.TextFont, brush, entity.GetExtendedRegion(), SizableShape.StringFormat);
             }
             else
             {
-                g.DrawString(text, erWeakEntity.TextFont, new SolidBrush(TaggedShape.ForeColor), entity.GetExtendedRegion(), SizableShape.StringFormat);
+                using (var brush = new SolidBrush(TaggedShape.ForeColor))
+                    g.DrawString(text, erWeakEntity.TextFont, brush, entity.GetExtendedRegion(), SizableShape.StringFormat);
             }
             if (entity.Selected)
             {
@@ -346,27 +353,33 @@ namespace lanreVo.CShape
 
             if (relationship.IsViewing)
             {
-                g.FillPath(new SolidBrush(HasMenuShape.ViewingBackColor), relationship.Path);
+                using (var brush = new SolidBrush(HasMenuShape.ViewingBackColor))
+                    g.FillPath(brush, relationship.Path);
                 Pen pen = new Pen(HasMenuShape.ViewingBackColor, 2f);
                 // A 4-pixel outline under a 2-pixel back-colour line draws the double border of an
                 // identifying relationship.
-                relationship.OutlinePen = new Pen(new SolidBrush(MovableShape.ViewingForeColor), 4f);
+                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
+                relationship.OutlinePen = new Pen(MovableShape.ViewingForeColor, 4f);
                 
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
                 g.DrawPath(pen, relationship.Path);
                 pen.Dispose();
-                g.DrawString(relationship.Text, erIdRelationShip.TextFont, new SolidBrush(MovableShape.ViewingForeColor), r, SizableShape.StringFormat);
+                using (var brush = new SolidBrush(MovableShape.ViewingForeColor))
+                    g.DrawString(relationship.Text, erIdRelationShip.TextFont, brush, r, SizableShape.StringFormat);
 
             }
             else
             {
-                g.FillPath(new SolidBrush(HasMenuShape.BackColor), relationship.Path);
+                using (var brush = new SolidBrush(HasMenuShape.BackColor))
+                    g.FillPath(brush, relationship.Path);
                 Pen pen = new Pen(HasMenuShape.BackColor, 2f);
-                relationship.OutlinePen = new Pen(new SolidBrush(TaggedShape.ForeColor), 4f);
+                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
+                relationship.OutlinePen = new Pen(TaggedShape.ForeColor, 4f);
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
                 g.DrawPath(pen, relationship.Path);
                 pen.Dispose();
-                g.DrawString(relationship.Text, erIdRelationShip.TextFont, new SolidBrush(TaggedShape.ForeColor), r, SizableShape.StringFormat);
+                using (var brush = new SolidBrush(TaggedShape.ForeColor))
+                    g.DrawString(relationship.Text, erIdRelationShip.TextFont, brush, r, SizableShape.StringFormat);
             }
             if (relationship.Selected)
             {
