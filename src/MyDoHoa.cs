@@ -12,8 +12,8 @@ namespace lanreVo
         }
 
         /// <summary>
-        /// A new StringFormat, font and brush are made on every paint. Center alignment centres the
-        /// text on the point (50, 20).
+        /// A new StringFormat, font and brush are made on every paint and disposed after drawing.
+        /// Center alignment centres the text on the point (50, 20).
         /// </summary>
         private void MyDoHoa_Paint(object sender, PaintEventArgs e)
         {
@@ -21,7 +21,12 @@ namespace lanreVo
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             Graphics g = e.Graphics;
-            g.DrawString("abc\ncd", new Font("Tamaho", 12), new SolidBrush(Color.Red),50, 20,sf);
+            Font font = new Font("Tamaho", 12);
+            SolidBrush brush = new SolidBrush(Color.Red);
+            g.DrawString("abc\ncd", font, brush,50, 20,sf);
+            font.Dispose();
+            brush.Dispose();
+            sf.Dispose();
         }
 
        

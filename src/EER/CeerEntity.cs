@@ -57,9 +57,10 @@ namespace lanreVo.EER
         /// </summary>
         public override void DrawKT(erEntity en, Point p, Graphics g)
         {
-            Pen myPen1 = new Pen(new SolidBrush(TaggedShape.ForeColor), 1);
+            Pen myPen1 = new Pen(TaggedShape.ForeColor, 1);
             g.DrawLine(myPen1, p, en.GetCenterPoint());
             kt.DrawKT11(g, myPen1, p, en.GetCenterPoint());
+            myPen1.Dispose();
         }
         /// <summary>
         /// The base check runs first and its message wins. Otherwise the entity is checked as a

@@ -74,30 +74,40 @@ namespace lanreVo.EER
             // The viewing and normal branches draw the same shapes and differ only in colours.
             if (spec.IsViewing)
             {
-                System.Drawing.Pen pen = new System.Drawing.Pen(new SolidBrush(MovableShape.ViewingForeColor), 1);
+                System.Drawing.Pen pen = new System.Drawing.Pen(MovableShape.ViewingForeColor, 1);
+                SolidBrush back = new SolidBrush(HasMenuShape.ViewingBackColor);
+                SolidBrush fore = new SolidBrush(MovableShape.ViewingForeColor);
                 g.DrawPath(pen, spec.Path);
                 // A 28 by 28 circle centred on the node: with a centre of (100, 60) its box starts
                 // at (86, 46).
-                g.FillEllipse(new SolidBrush(HasMenuShape.ViewingBackColor), spec.GetCenterPoint().X - 14, spec.GetCenterPoint().Y - 14, 28, 28);
+                g.FillEllipse(back, spec.GetCenterPoint().X - 14, spec.GetCenterPoint().Y - 14, 28, 28);
 
                 //draw string
                 if (spec.IsDisjoint)
-                    g.DrawString("d", eerUnion.Font, new SolidBrush(MovableShape.ViewingForeColor), new PointF(spec.Location.X + 6, spec.Location.Y + 2));
+                    g.DrawString("d", eerUnion.Font, fore, new PointF(spec.Location.X + 6, spec.Location.Y + 2));
                 else
-                    g.DrawString("o", eerUnion.Font, new SolidBrush(MovableShape.ViewingForeColor), new PointF(spec.Location.X + 7, spec.Location.Y + 2));
+                    g.DrawString("o", eerUnion.Font, fore, new PointF(spec.Location.X + 7, spec.Location.Y + 2));
+                pen.Dispose();
+                back.Dispose();
+                fore.Dispose();
 
             }
             else
             {
-                System.Drawing.Pen pen = new System.Drawing.Pen(new SolidBrush(TaggedShape.ForeColor), 1);
+                System.Drawing.Pen pen = new System.Drawing.Pen(TaggedShape.ForeColor, 1);
+                SolidBrush back = new SolidBrush(HasMenuShape.BackColor);
+                SolidBrush fore = new SolidBrush(TaggedShape.ForeColor);
                 g.DrawPath(pen, spec.Path);
-                g.FillEllipse(new SolidBrush(HasMenuShape.BackColor), spec.GetCenterPoint().X - 14, spec.GetCenterPoint().Y - 14, 28, 28);
+                g.FillEllipse(back, spec.GetCenterPoint().X - 14, spec.GetCenterPoint().Y - 14, 28, 28);
 
                 //draw string
                 if (spec.IsDisjoint)
-                    g.DrawString("d", eerUnion.Font, new SolidBrush(TaggedShape.ForeColor), new PointF(spec.Location.X + 6, spec.Location.Y + 2));
+                    g.DrawString("d", eerUnion.Font, fore, new PointF(spec.Location.X + 6, spec.Location.Y + 2));
                 else
-                    g.DrawString("o", eerUnion.Font, new SolidBrush(TaggedShape.ForeColor), new PointF(spec.Location.X + 7, spec.Location.Y + 2));
+                    g.DrawString("o", eerUnion.Font, fore, new PointF(spec.Location.X + 7, spec.Location.Y + 2));
+                pen.Dispose();
+                back.Dispose();
+                fore.Dispose();
             }
 
             // Drawn after the body so the dotted focus box lies on top, spaced FocusBorderSpace
@@ -132,11 +142,13 @@ namespace lanreVo.EER
             {
                 // Any pen passed in is ignored for the total line, so the double line keeps its
                 // fixed colours.
-                Pen P = new Pen(new SolidBrush(TaggedShape.ForeColor), 1);
-                Pen P2 = new Pen(new SolidBrush(HasMenuShape.BackColor), 3);
+                Pen P = new Pen(TaggedShape.ForeColor, 1);
+                Pen P2 = new Pen(HasMenuShape.BackColor, 3);
                 P.Width = 5;
                 g.DrawLine(P, spec.GetCenterPoint(), spec.Parent.GetCenterPoint());
                 g.DrawLine(P2, spec.GetCenterPoint(), spec.Parent.GetCenterPoint());
+                P.Dispose();
+                P2.Dispose();
             }
 
             foreach (erEntity child in spec.Childs)

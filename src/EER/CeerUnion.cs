@@ -62,21 +62,31 @@ namespace lanreVo.EER
         {
             if (union.IsViewing)
             {
-                System.Drawing.Pen pen = new System.Drawing.Pen(new System.Drawing.SolidBrush(lanreVo.Shape.MovableShape.ViewingForeColor), 1f);
+                System.Drawing.Pen pen = new System.Drawing.Pen(lanreVo.Shape.MovableShape.ViewingForeColor, 1f);
+                System.Drawing.SolidBrush back = new System.Drawing.SolidBrush(lanreVo.Shape.HasMenuShape.ViewingBackColor);
+                System.Drawing.SolidBrush fore = new System.Drawing.SolidBrush(lanreVo.Shape.MovableShape.ViewingForeColor);
                 g.DrawPath(pen, union.Path);
-                g.FillEllipse(new System.Drawing.SolidBrush(lanreVo.Shape.HasMenuShape.ViewingBackColor), union.GetCenterPoint().X - 14, union.GetCenterPoint().Y - 14, 28, 28);
+                g.FillEllipse(back, union.GetCenterPoint().X - 14, union.GetCenterPoint().Y - 14, 28, 28);
             
                 // The letter is placed from the node's top-left Location, not its centre, so it
                 // depends on the node size matching the 28 pixel circle.
-                g.DrawString("U", eerUnion.Font, new System.Drawing.SolidBrush(lanreVo.Shape.MovableShape.ViewingForeColor), new PointF((float)(union.Location.X + 6), (float)(union.Location.Y + 5)));
+                g.DrawString("U", eerUnion.Font, fore, new PointF((float)(union.Location.X + 6), (float)(union.Location.Y + 5)));
+                pen.Dispose();
+                back.Dispose();
+                fore.Dispose();
             }  
             else
             {
-                System.Drawing.Pen pen = new System.Drawing.Pen(new System.Drawing.SolidBrush(lanreVo.Shape.TaggedShape.ForeColor), 1f);
+                System.Drawing.Pen pen = new System.Drawing.Pen(lanreVo.Shape.TaggedShape.ForeColor, 1f);
+                System.Drawing.SolidBrush back = new System.Drawing.SolidBrush(lanreVo.Shape.HasMenuShape.BackColor);
+                System.Drawing.SolidBrush fore = new System.Drawing.SolidBrush(lanreVo.Shape.TaggedShape.ForeColor);
                 g.DrawPath(pen, union.Path);
-                g.FillEllipse(new System.Drawing.SolidBrush(lanreVo.Shape.HasMenuShape.BackColor), union.GetCenterPoint().X - 14, union.GetCenterPoint().Y - 14, 28, 28);
+                g.FillEllipse(back, union.GetCenterPoint().X - 14, union.GetCenterPoint().Y - 14, 28, 28);
             
-                g.DrawString("U", eerUnion.Font, new System.Drawing.SolidBrush(lanreVo.Shape.TaggedShape.ForeColor), new PointF((float)(union.Location.X + 6), (float)(union.Location.Y + 5)));
+                g.DrawString("U", eerUnion.Font, fore, new PointF((float)(union.Location.X + 6), (float)(union.Location.Y + 5)));
+                pen.Dispose();
+                back.Dispose();
+                fore.Dispose();
             }
 
             
@@ -107,9 +117,10 @@ namespace lanreVo.EER
 
         public void DrawLine(List<eerUnion> unions, Graphics g)
         {
-            Pen pen = new System.Drawing.Pen(new System.Drawing.SolidBrush(lanreVo.Shape.TaggedShape.ForeColor), 1f);
+            Pen pen = new System.Drawing.Pen(lanreVo.Shape.TaggedShape.ForeColor, 1f);
             foreach (eerUnion union in unions)
                 this.DrawLine(union, g, pen);
+            pen.Dispose();
 
         }
 

@@ -28,8 +28,9 @@ namespace lanreVo.Shape
             set
             {
                 _location = value;
-                // Clearing the cached path makes the next Path read rebuild it at the new
-                // position; without this, hit tests would use the old outline.
+                // Disposing and clearing the cached path makes the next Path read rebuild it at
+                // the new position; without this, hit tests would use the old outline.
+                _path?.Dispose();
                 _path = null;
             }
         }
@@ -56,7 +57,8 @@ namespace lanreVo.Shape
             set
             {
                 _size = value;
-                // Same as in Location: a resize must clear the cached path.
+                // Same as in Location: a resize must dispose and clear the cached path.
+                _path?.Dispose();
                 _path = null;
             }
         }

@@ -34,8 +34,10 @@ namespace lanreVo.TimeER
                 // Padding text to two lines keeps it in step with temp: under the centered format,
                 // both strings put their first line at the same height.
                 text+="\n  ";
+                SolidBrush brush = new SolidBrush(EntityRelationship.TimestampColor);
                 g.DrawString(temp, lanreVo.Shape.Attribute.TextFont,
-                                         new SolidBrush(EntityRelationship.TimestampColor), timeer_attribute.GetExtendedRegion(),SizableShape.StringFormat);
+                                         brush, timeer_attribute.GetExtendedRegion(),SizableShape.StringFormat);
+                brush.Dispose();
                      
             }
 

@@ -63,8 +63,10 @@ namespace lanreVo.TimeER
                 // Padding text to two lines matches temp's layout under the centered format, so
                 // the name sits on the same line in both.
                 text += "\n  ";
+                SolidBrush brush = new SolidBrush(EntityRelationship.TimestampColor);
                 g.DrawString(temp, erIdRelationShip.TextFont,
-                                       new SolidBrush(EntityRelationship.TimestampColor), tRelationship.GetExtendedRegion(),SizableShape.StringFormat);
+                                       brush, tRelationship.GetExtendedRegion(),SizableShape.StringFormat);
+                brush.Dispose();
                   
             }
 

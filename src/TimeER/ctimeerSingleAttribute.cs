@@ -71,8 +71,10 @@ namespace lanreVo.TimeER
                 // Padding text to two lines matches temp's layout under the centered format, so
                 // the name sits on the same line in both.
                 text += "\n  ";
+                SolidBrush brush = new SolidBrush(EntityRelationship.TimestampColor);
                 g.DrawString(temp, lanreVo.Shape.Attribute.TextFont,
-                                       new SolidBrush(EntityRelationship.TimestampColor), tAttribute.GetExtendedRegion(),SizableShape.StringFormat);
+                                       brush, tAttribute.GetExtendedRegion(),SizableShape.StringFormat);
+                brush.Dispose();
                
             }
 

@@ -69,8 +69,10 @@ namespace lanreVo.TimeER
                 string temptemp=text + "\n" + temp.Timestamp; ;
                 // Padding text to two lines matches temp's layout under the centered format.
                 text+="\n  ";
+                SolidBrush brush = new SolidBrush(EntityRelationship.TimestampColor);
                 g.DrawString(temptemp, erWeakEntity.TextFont,
-                                        new SolidBrush(EntityRelationship.TimestampColor), temp.GetExtendedRegion(),SizableShape.StringFormat);
+                                        brush, temp.GetExtendedRegion(),SizableShape.StringFormat);
+                brush.Dispose();
                  
             }
         }

@@ -44,10 +44,13 @@ namespace lanreVo.UC
             Graphics g = e.Graphics;
             // Every subclass receives a blue 3px pen and a white brush; the pen width sets how
             // thick the arrow and its frame are drawn.
-            Pen p1 = new Pen(new SolidBrush(Color.Blue), 3);
+            Pen p1 = new Pen(Color.Blue, 3);
             Brush p2 = new SolidBrush(Color.White);
 
             TimeER_Paint(g, p1, p2);
+            // Disposed here, not in the subclasses, which only borrow them.
+            p1.Dispose();
+            p2.Dispose();
 
         }
 

@@ -24,6 +24,8 @@ namespace lanreVo.UC
 
             g.SetClip(vong);
             g.DrawPath(pen1, duongThang);
+            vong.Dispose();
+            duongThang.Dispose();
         }
 
         #region Component Designer generated code

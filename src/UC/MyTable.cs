@@ -83,7 +83,7 @@ namespace lanreVo.UC
             myStringLeft.LineAlignment = StringAlignment.Center;
             myStringLeft.Alignment = StringAlignment.Near;
 
-            Pen p1 = new Pen(new SolidBrush(Color.Blue), 1);
+            Pen p1 = new Pen(Color.Blue, 1);
             Brush p2 = new SolidBrush(Color.Blue);
 
             // Width-1 and Height-1 keep the one-pixel border inside the client area.
@@ -103,6 +103,12 @@ namespace lanreVo.UC
             g.DrawString("N", f2, p2, new RectangleF(L3, myUH*3, this.Width - L3, myUH), myStringLeft);
 
             g.DrawLine(p1, 0, myUH, this.Width, myUH);
+            p1.Dispose();
+            p2.Dispose();
+            myStringCenter.Dispose();
+            myStringLeft.Dispose();
+            f1.Dispose();
+            f2.Dispose();
 
         }
 
