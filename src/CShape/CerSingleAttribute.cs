@@ -85,9 +85,9 @@ namespace lanreVo.CShape
                 // Both the measured text size and the box size stay unset when KeyType is "NotIn",
                 // so the underline positions below work from a 10x10 text size and a zero box.
                 textSize = g.MeasureString(text, Attribute.TextFont);
-                // The box only ever grows to fit the text and never shrinks. Example:
-                // 18-pixel-high text in a 20-pixel box gives a height of 28, which is the text
-                // plus a 10-pixel margin.
+                // The box only grows when the text overflows it, and never shrinks. Example:
+                // 18-pixel-high text in a 16-pixel box gives a height of 28, which is the text
+                // plus a 10-pixel margin; a 20-pixel box that is also wide enough stays 20.
                 if (height < textSize.Height || width < textSize.Width)
                 {
                     if (height < textSize.Height + 10f) height = (int)textSize.Height + 10;

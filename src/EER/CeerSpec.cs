@@ -165,9 +165,10 @@ namespace lanreVo.EER
         /// </summary>
         public void DrawLine(List<eerSpec> specs, Graphics g)
         {
-            Pen pen = new System.Drawing.Pen(new SolidBrush(TaggedShape.ForeColor), 1);
+            Pen pen = new System.Drawing.Pen(TaggedShape.ForeColor, 1);
             foreach (eerSpec spec in specs)
                 DrawLine(spec, g, pen);
+            pen.Dispose();
 
         }
 
