@@ -246,6 +246,7 @@ namespace lanreVo.AForm
 			this.UpdateMore(ref frmWeakEntity.entity);
 			// Clearing the static lets the next opening of the dialog start in create mode.
 			frmWeakEntity.entity=null;
+			frmWeakEntity.er.MyForm.Invalidate();
 		}
 		public void InitNew()
 		{
