@@ -152,7 +152,6 @@ namespace lanreVo.CShape
                 if (attribute.ValueType == "Multivalued")
                 {
                     Pen p = new Pen(erCompositeAttribute.ViewingBackColor, 2);
-                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
                     attribute.OutlinePen = new Pen(erCompositeAttribute.ViewingForeColor, 4);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                     g.DrawPath(p, attribute.Path);
@@ -160,7 +159,6 @@ namespace lanreVo.CShape
                 }
                 else
                 {
-                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
                     attribute.OutlinePen = new Pen(erCompositeAttribute.ViewingForeColor);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                 }
@@ -173,7 +171,6 @@ namespace lanreVo.CShape
                 if (attribute.ValueType == "Multivalued")
                 {
                     Pen p = new Pen(erCompositeAttribute.BackColor, 2);
-                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
                     attribute.OutlinePen = new Pen(erCompositeAttribute.ForeColor, 4);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                     g.DrawPath(p, attribute.Path);
@@ -181,7 +178,6 @@ namespace lanreVo.CShape
                 }
                 else
                 {
-                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
                     attribute.OutlinePen = new Pen(erCompositeAttribute.ForeColor);
                     g.DrawPath(attribute.OutlinePen, attribute.Path);
                 }

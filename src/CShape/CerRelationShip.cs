@@ -376,7 +376,6 @@ namespace lanreVo.CShape
             {
                 using (var brush = new SolidBrush(HasMenuShape.ViewingBackColor))
                     g.FillPath(brush, relationship.Path);
-                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
                 relationship.OutlinePen = new Pen(MovableShape.ViewingForeColor, 1f);
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
             }
@@ -384,7 +383,6 @@ namespace lanreVo.CShape
             {
                 using (var brush = new SolidBrush(HasMenuShape.BackColor))
                     g.FillPath(brush, relationship.Path);
-                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
                 relationship.OutlinePen = new Pen(TaggedShape.ForeColor, 1f);
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
             }

@@ -124,9 +124,8 @@ namespace lanreVo.CShape
                 //multivalued attributes get a double outline
                 using (var innerPen = new Pen(fillColor, 2f))
                 {
-                    // OutlinePen stays stored on the attribute; each call disposes the previous
-                    // pen and swaps in a new one.
-                    if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
+                    // OutlinePen stays stored on the attribute; each call swaps in a new pen and
+                    // the setter disposes the previous one.
                     attribute.OutlinePen = new Pen(foreColor, 4f);
                     using (var brush = new SolidBrush(fillColor))
                         g.FillPath(brush, attribute.Path);
@@ -136,7 +135,6 @@ namespace lanreVo.CShape
             }
             else
             {
-                if (attribute.OutlinePen != null) attribute.OutlinePen.Dispose();
                 attribute.OutlinePen = new Pen(foreColor, 1f);
                 // A derived attribute gets a dashed outline. The pen is reset to solid before
                 // drawing a primary-key underline, so that underline stays solid even on a dashed

@@ -307,7 +307,6 @@ namespace lanreVo.CShape
                 Pen pen = new Pen(HasMenuShape.ViewingBackColor, 1f);
                 // A 3-pixel outline with a 1-pixel back-colour line over it leaves two thin edges,
                 // giving the double border of a weak entity.
-                if (entity.OutlinePen != null) entity.OutlinePen.Dispose();
                 entity.OutlinePen = new Pen(MovableShape.ViewingForeColor, 3f);
 
                 g.DrawPath(entity.OutlinePen, entity.Path);
@@ -319,7 +318,6 @@ namespace lanreVo.CShape
                 using (var brush = new SolidBrush(HasMenuShape.BackColor))
                     g.FillPath(brush, entity.Path);
                 Pen pen = new Pen(HasMenuShape.BackColor, 1f);
-                if (entity.OutlinePen != null) entity.OutlinePen.Dispose();
                 entity.OutlinePen = new Pen(TaggedShape.ForeColor, 3f);
                 g.DrawPath(entity.OutlinePen, entity.Path);
                 g.DrawPath(pen, entity.Path);
@@ -358,7 +356,6 @@ namespace lanreVo.CShape
                 Pen pen = new Pen(HasMenuShape.ViewingBackColor, 2f);
                 // A 4-pixel outline under a 2-pixel back-colour line draws the double border of an
                 // identifying relationship.
-                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
                 relationship.OutlinePen = new Pen(MovableShape.ViewingForeColor, 4f);
                 
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
@@ -373,7 +370,6 @@ namespace lanreVo.CShape
                 using (var brush = new SolidBrush(HasMenuShape.BackColor))
                     g.FillPath(brush, relationship.Path);
                 Pen pen = new Pen(HasMenuShape.BackColor, 2f);
-                if (relationship.OutlinePen != null) relationship.OutlinePen.Dispose();
                 relationship.OutlinePen = new Pen(TaggedShape.ForeColor, 4f);
                 g.DrawPath(relationship.OutlinePen, relationship.Path);
                 g.DrawPath(pen, relationship.Path);

@@ -45,6 +45,8 @@ namespace lanreVo.Shape
 			}
 			set
 			{
+				// Each render stores a new pen, so the one it replaces is released here.
+				if (_outlinePen != null && _outlinePen != value) _outlinePen.Dispose();
 				_outlinePen = value;
 			}
 		}
