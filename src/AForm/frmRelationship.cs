@@ -420,15 +420,11 @@ namespace lanreVo.AForm
         {
             // OK is enabled only when the trimmed name has more than one character.
             if (txtName.Text.Trim().Length > 1)
-            {
                 btOk.Enabled = true;
-                GetText();
-            }
             else
-            {
                 btOk.Enabled = false;
-                GetText();
-            }
+            // The preview follows OK, so it is refreshed or hidden either way.
+            GetText();
         }
 
         private void frmRelationship_Load(object sender, EventArgs e)
