@@ -84,9 +84,9 @@ namespace lanreVo.EER
 
                 //draw string
                 if (spec.IsDisjoint)
-                    g.DrawString("d", eerUnion.Font, fore, new PointF(spec.Location.X + 6, spec.Location.Y + 2));
+                    g.DrawString("d", eerSpec.Font, fore, new PointF(spec.Location.X + 6, spec.Location.Y + 2));
                 else
-                    g.DrawString("o", eerUnion.Font, fore, new PointF(spec.Location.X + 7, spec.Location.Y + 2));
+                    g.DrawString("o", eerSpec.Font, fore, new PointF(spec.Location.X + 7, spec.Location.Y + 2));
                 pen.Dispose();
                 back.Dispose();
                 fore.Dispose();
@@ -102,9 +102,9 @@ namespace lanreVo.EER
 
                 //draw string
                 if (spec.IsDisjoint)
-                    g.DrawString("d", eerUnion.Font, fore, new PointF(spec.Location.X + 6, spec.Location.Y + 2));
+                    g.DrawString("d", eerSpec.Font, fore, new PointF(spec.Location.X + 6, spec.Location.Y + 2));
                 else
-                    g.DrawString("o", eerUnion.Font, fore, new PointF(spec.Location.X + 7, spec.Location.Y + 2));
+                    g.DrawString("o", eerSpec.Font, fore, new PointF(spec.Location.X + 7, spec.Location.Y + 2));
                 pen.Dispose();
                 back.Dispose();
                 fore.Dispose();

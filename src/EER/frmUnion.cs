@@ -23,7 +23,7 @@ namespace lanreVo.EER
         private Label label1;
         private ListBox lstEntities;
         private Label label2;
-        private ListBox lstChilds;
+        private ListBox lstParents;
         private UC.MuiTenTrai btRemove;
         private UC.MuiTenPhai btAdd;
         private Button btOK;
@@ -37,7 +37,7 @@ namespace lanreVo.EER
 
         private void Init()
         {
-            lstChilds.Items.Clear();
+            lstParents.Items.Clear();
             lstEntities.Items.Clear();
 
             if (union == null) InitNew();
@@ -77,11 +77,11 @@ namespace lanreVo.EER
 
             er.MyForm.Shapes.Add(union);
 
-            for (int i = 0; i < lstChilds.Items.Count; i++)
+            for (int i = 0; i < lstParents.Items.Count; i++)
             {
                 // Names come from er.EntityNames, so each is looked up by name and cast to
                 // erEntity.
-                erEntity entity = (erEntity)er.GetParent(lstChilds.Items[i].ToString());
+                erEntity entity = (erEntity)er.GetParent(lstParents.Items[i].ToString());
                 union.Parents.Add(entity);
             }
 
@@ -127,15 +127,15 @@ namespace lanreVo.EER
 
         private void btRemove_Click(object sender, EventArgs e)
         {
-            int index = lstChilds.SelectedIndex;
+            int index = lstParents.SelectedIndex;
             if (index != -1)
             {
-                string text = lstChilds.Items[index].ToString();
-                lstChilds.Items.RemoveAt(index);
+                string text = lstParents.Items[index].ToString();
+                lstParents.Items.RemoveAt(index);
 
                 lstEntities.Items.Add(text);
 
-                if (lstChilds.Items.Count < 2) btOK.Enabled = false;
+                if (lstParents.Items.Count < 2) btOK.Enabled = false;
             }
             else MessageBox.Show("Chose an entity in Entities of union box.");
         }
@@ -148,9 +148,9 @@ namespace lanreVo.EER
                 string text = lstEntities.Items[index].ToString();
                 lstEntities.Items.RemoveAt(index);
 
-                lstChilds.Items.Add(text);
+                lstParents.Items.Add(text);
 
-                if (lstChilds.Items.Count > 1) btOK.Enabled = true;
+                if (lstParents.Items.Count > 1) btOK.Enabled = true;
             }
             else MessageBox.Show("Chose an entity in Entities box.");
         }
@@ -179,7 +179,7 @@ namespace lanreVo.EER
             this.label1 = new System.Windows.Forms.Label();
             this.lstEntities = new System.Windows.Forms.ListBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.lstChilds = new System.Windows.Forms.ListBox();
+            this.lstParents = new System.Windows.Forms.ListBox();
             this.btRemove = new lanreVo.UC.MuiTenTrai();
             this.btAdd = new lanreVo.UC.MuiTenPhai();
             this.btOK = new System.Windows.Forms.Button();
@@ -212,13 +212,13 @@ namespace lanreVo.EER
             this.label2.TabIndex = 2;
             this.label2.Text = "Entities of union:";
             // 
-            // lstChilds
+            // lstParents
             // 
-            this.lstChilds.FormattingEnabled = true;
-            this.lstChilds.Location = new System.Drawing.Point(184, 31);
-            this.lstChilds.Name = "lstChilds";
-            this.lstChilds.Size = new System.Drawing.Size(139, 69);
-            this.lstChilds.TabIndex = 3;
+            this.lstParents.FormattingEnabled = true;
+            this.lstParents.Location = new System.Drawing.Point(184, 31);
+            this.lstParents.Name = "lstParents";
+            this.lstParents.Size = new System.Drawing.Size(139, 69);
+            this.lstParents.TabIndex = 3;
             // 
             // btRemove
             // 
@@ -267,7 +267,7 @@ namespace lanreVo.EER
             this.Controls.Add(this.btOK);
             this.Controls.Add(this.btAdd);
             this.Controls.Add(this.btRemove);
-            this.Controls.Add(this.lstChilds);
+            this.Controls.Add(this.lstParents);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.lstEntities);
             this.Controls.Add(this.label1);

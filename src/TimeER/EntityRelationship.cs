@@ -21,13 +21,13 @@ namespace lanreVo.TimeER
 
         public override lanreVo.IShape.IData GetData()
         {
-            lanreVo.IShape.IData temp= base.GetData();
+            lanreVo.IShape.IData data= base.GetData();
             // A blank model with no file or form serves only as the IDataTimeER holder.
             IDataTimeER idata = new EntityRelationship(null,null);
 
-            idata.Entities=temp.Entities;
-            idata.Relationships=temp.Relationships;
-            idata.WeakEntities=temp.WeakEntities;
+            idata.Entities=data.Entities;
+            idata.Relationships=data.Relationships;
+            idata.WeakEntities=data.WeakEntities;
             // Specs and Unions come from this model rather than from the base result.
             idata.Specs = Specs;
             idata.Unions = Unions;

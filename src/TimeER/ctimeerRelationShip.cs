@@ -64,7 +64,7 @@ namespace lanreVo.TimeER
                 // the name sits on the same line in both.
                 text += "\n  ";
                 SolidBrush brush = new SolidBrush(EntityRelationship.TimestampColor);
-                g.DrawString(temp, erIdRelationShip.TextFont,
+                g.DrawString(temp, erRelationShip.TextFont,
                                        brush, tRelationship.GetExtendedRegion(),SizableShape.StringFormat);
                 brush.Dispose();
                   

@@ -63,15 +63,15 @@ namespace lanreVo.TimeER
         public override void DrawMore(erWeakEntity entity, ref string text, System.Drawing.Graphics g)
         {
 
-            timeerWeakEntity temp= (timeerWeakEntity)entity;
-            if (temp.Timestamp != null)
+            timeerWeakEntity tEntity= (timeerWeakEntity)entity;
+            if (tEntity.Timestamp != null)
             {
-                string temptemp=text + "\n" + temp.Timestamp; ;
+                string temp=text + "\n" + tEntity.Timestamp;
                 // Padding text to two lines matches temp's layout under the centered format.
                 text+="\n  ";
                 SolidBrush brush = new SolidBrush(EntityRelationship.TimestampColor);
-                g.DrawString(temptemp, erWeakEntity.TextFont,
-                                        brush, temp.GetExtendedRegion(),SizableShape.StringFormat);
+                g.DrawString(temp, erWeakEntity.TextFont,
+                                        brush, tEntity.GetExtendedRegion(),SizableShape.StringFormat);
                 brush.Dispose();
                  
             }
