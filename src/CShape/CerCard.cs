@@ -128,10 +128,10 @@ namespace lanreVo.CShape
 
             if (point.Selected)
             {
-                Rectangle bounds2 = Rectangle.Round(point.Path.GetBounds());
+                Rectangle bounds = Rectangle.Round(point.Path.GetBounds());
                 // The focus rectangle sits FocusBorderSpace pixels outside the path bounds.
-                bounds2.Inflate(new Size(MovableShape.FocusBorderSpace, MovableShape.FocusBorderSpace));
-                ControlPaint.DrawFocusRectangle(g, bounds2);
+                bounds.Inflate(new Size(MovableShape.FocusBorderSpace, MovableShape.FocusBorderSpace));
+                ControlPaint.DrawFocusRectangle(g, bounds);
             }
         }
 

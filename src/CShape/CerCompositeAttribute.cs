@@ -218,11 +218,11 @@ namespace lanreVo.CShape
         public void DrawLine(IHasCompositeAttribute shape, Graphics g, Pen pen)
         {
            
-            foreach (erCompositeAttribute atts in shape.CompositeAttributes)
+            foreach (erCompositeAttribute att in shape.CompositeAttributes)
             {
-                DrawLine(atts, g, pen);
-                myCerSingleAttribute.DrawLine(atts, g, pen);
-                g.DrawLine(pen, atts.GetCenterPoint(), ((SizableShape) shape).GetCenterPoint());
+                DrawLine(att, g, pen);
+                myCerSingleAttribute.DrawLine(att, g, pen);
+                g.DrawLine(pen, att.GetCenterPoint(), ((SizableShape) shape).GetCenterPoint());
             }
             myCerSingleAttribute.DrawLine(shape, g, pen);
         }
@@ -231,12 +231,12 @@ namespace lanreVo.CShape
         
         public void RenderChild(IHasCompositeAttribute shape, Graphics g)
         {
-            foreach (erCompositeAttribute atts in shape.CompositeAttributes)
+            foreach (erCompositeAttribute att in shape.CompositeAttributes)
             {
                 // Children are drawn before the composite itself, so the parent shape paints over
                 // where the lines meet it.
-                RenderChild(atts, g);
-                Render(atts, g);
+                RenderChild(att, g);
+                Render(att, g);
             }
             myCerSingleAttribute.RenderChild(shape, g);
         }

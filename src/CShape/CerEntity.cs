@@ -196,24 +196,24 @@ namespace lanreVo.CShape
         /// </summary>
         public virtual string GetRelationship()
         {
-            erEntity entities = frmEntity.entity;
+            erEntity entity = frmEntity.entity;
             foreach (erEntity en1 in ER.Entities)
             {
                 foreach (erEntity en in en1.Parents)
-                    if (entities == en) return "Remove of the relationship related to " + entities.Text;
+                    if (entity == en) return "Remove of the relationship related to " + entity.Text;
             }
 
             foreach (erRelationShip rs in ER.Relationships)
             {
                 foreach (erCard ca in rs.Cards)
-                    if (ca.MyOwner.Id == entities.Id) return "Remove of the relationship related to " + entities.Text;
+                    if (ca.MyOwner.Id == entity.Id) return "Remove of the relationship related to " + entity.Text;
             }
 
             foreach (erWeakEntity wE in ER.WeakEntities)
             {
                 for (int i = 0; i < wE.MyIdRelationShip.Cards.Count; i++)
-                    if (wE.MyIdRelationShip.Cards[i].MyOwner.Id == entities.Id)
-                        return "Remove of the relationship related to " + entities.Text;
+                    if (wE.MyIdRelationShip.Cards[i].MyOwner.Id == entity.Id)
+                        return "Remove of the relationship related to " + entity.Text;
             }
             return null;
         }
@@ -355,13 +355,13 @@ namespace lanreVo.CShape
             mnACA.Text = "Add composite attribute";
             mnACA.Click += mnACA_Click;
 
-            var mnARS = new ToolStripMenuItem();
-            mnARS.Text = "Add recursive relationship";
-            mnARS.Click += mnARR_Click;
+            var mnARR = new ToolStripMenuItem();
+            mnARR.Text = "Add recursive relationship";
+            mnARR.Click += mnARR_Click;
 
             MnuAdd.Items.Add(mnASA);
             MnuAdd.Items.Add(mnACA);
-            MnuAdd.Items.Add(mnARS);
+            MnuAdd.Items.Add(mnARR);
         }
 
         public override void InitEdit()

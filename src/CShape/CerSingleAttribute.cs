@@ -109,7 +109,7 @@ namespace lanreVo.CShape
             var lineY = attribute.Location.Y + (int)textSize.Height + (boxHeight - (int)textSize.Height) / 2 - 2;
 
             var foreColor = attribute.IsViewing ? MovableShape.ViewingForeColor : TaggedShape.ForeColor;
-            var fillColor = attribute.RefType == "Object Attribute" ? erSingleAttribute.DerivedBackColor : HasMenuShape.ViewingBackColor;
+            var fillColor = attribute.RefType == "Object Attribute" ? erSingleAttribute.ObjectBackColor : HasMenuShape.ViewingBackColor;
 
             // The background fill runs only when the shape is not being viewed. The fill in the
             // branches below then paints over it with fillColor.

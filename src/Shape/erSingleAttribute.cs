@@ -10,9 +10,9 @@ namespace lanreVo.Shape
     public class erSingleAttribute : Attribute
     {
         /// <summary>
-        /// Fill color for derived attributes, shared by all instances.
+        /// Fill color for object-reference attributes, shared by all instances.
         /// </summary>
-        public static Color DerivedBackColor = System.Drawing.Color.Gray;
+        public static Color ObjectBackColor = System.Drawing.Color.Gray;
 
         private string _dataType;
         /// <summary>
