@@ -32,7 +32,7 @@ namespace lanreVo
         /// menu text.
         /// </summary>
         private List<ITimeERAddin> ipis = new List<ITimeERAddin>();
-        private PluginInfo pitemp = new PluginInfo();
+        private PluginInfo pluginConfig = new PluginInfo();
         public frmMain()
         {
             
@@ -394,7 +394,7 @@ namespace lanreVo
             mnPlugIn.DropDownItems.Clear();
             string s = Application.StartupPath + "\\Plugins";
             ipis.Clear();
-            List<PluginInfo> ls = pitemp.SelectedItem();
+            List<PluginInfo> ls = pluginConfig.SelectedItem();
             for(int i=0;i< ls.Count;i++)
             {
                 string filename = s + "\\" + ls[i].DllName;

@@ -116,16 +116,16 @@ namespace lanreVo.AForm
         }
         public virtual void SetEdit()
         {
-            string eq = this.txtName.Text.Trim();
+            string newName = this.txtName.Text.Trim();
             // Only a renamed attribute touches AttributeNames; the new name is added before the
             // old one is removed.
-            if (eq != compositeAttribute.Text)
+            if (newName != compositeAttribute.Text)
             {
-                er.AttributeNames.Add(eq);
+                er.AttributeNames.Add(newName);
                 er.AttributeNames.Remove(compositeAttribute.Text);
             }
             UpdateMore(ref compositeAttribute);
-            compositeAttribute.Text = eq;
+            compositeAttribute.Text = newName;
             compositeAttribute.ValueType = (this.chckValueType.Checked == true) ? "Multivalued" : "Single_valued";
             compositeAttribute = null;
         }

@@ -121,22 +121,22 @@ namespace lanreVo.AForm {
                 card.Min = mins[i];
                 card.Max = maxs[i];
                 card.IsNew = true;
-                MainShape oWn = er.GetParent(lstJoin.Items[i].ToString());
+                MainShape owner = er.GetParent(lstJoin.Items[i].ToString());
                 // The card sits halfway between the entity and the relationship, with its hidden
                 // point 10 px lower. An entity at (100,40) and a relationship at (300,200) give a
                 // card at (200,120) and a point at (200,130). This needs rs.Location to be set
                 // first.
-                int PointX = (oWn.Location.X + rs.Location.X) / 2;
-                int PointY = (oWn.Location.Y + rs.Location.Y) / 2;
+                int PointX = (owner.Location.X + rs.Location.X) / 2;
+                int PointY = (owner.Location.Y + rs.Location.Y) / 2;
                 int PointYNo = PointY + 10;
                 card.Location = new Point(PointX, PointY);
-                card.MyOwner = oWn;
+                card.MyOwner = owner;
 
-                erPoint hiden = new erPoint();
-                hiden.Location = new Point(PointX, PointYNo);
-                card.MyPoint = hiden;
-                card.SameViews.Add(hiden);
-                er.MyForm.Shapes.Add(hiden);
+                erPoint hiddenPoint = new erPoint();
+                hiddenPoint.Location = new Point(PointX, PointYNo);
+                card.MyPoint = hiddenPoint;
+                card.SameViews.Add(hiddenPoint);
+                er.MyForm.Shapes.Add(hiddenPoint);
 
                 er.MyForm.Shapes.Add(card);
                 rs.Cards.Add(card);
@@ -247,18 +247,18 @@ namespace lanreVo.AForm {
 
         private void txtPhai_TextChanged(object sender, EventArgs e) {
             if (txtPhai.Text.Length > 0) {
-                List<string> dd = new List<string>();
+                List<string> otherNames = new List<string>();
                 for (int i = 0; i < lstJoin.Items.Count; i++) {
                     if (lstJoin.Items[i].ToString() != txtPhai.Text) {
-                        dd.Add(lstJoin.Items[i].ToString());
+                        otherNames.Add(lstJoin.Items[i].ToString());
                     }
                 }
                 // This builds a label such as "{A,B}-->{C}" for entities A, B and C with C chosen.
-                // dd[0] needs at least one other joined entity. btBottom only sets this box when
-                // more than two are joined.
-                string hien = "{" + dd[0];
-                for (int i = 1; i < dd.Count; i++) {
-                    hien += "," + dd[i];
+                // otherNames[0] needs at least one other joined entity. btBottom only sets this box
+                // when more than two are joined.
+                string hien = "{" + otherNames[0];
+                for (int i = 1; i < otherNames.Count; i++) {
+                    hien += "," + otherNames[i];
                 }
                 hien += "}-->{" + txtPhai.Text + "}";
                 txtText.Text = hien;

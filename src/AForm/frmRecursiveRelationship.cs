@@ -84,7 +84,7 @@ namespace lanreVo.AForm
         /// </summary>
         public void SetNew()
         {
-            MainShape etitymain = frmEntity.entity;
+            MainShape entity = frmEntity.entity;
             int x1 = er.MyForm.CurrentPoint.X - 30;
             int x2 = x1 + 140;
             int y = er.MyForm.CurrentPoint.Y;
@@ -107,14 +107,14 @@ namespace lanreVo.AForm
                 card.Location = new System.Drawing.Point(x1, y);
                 card.IsNew = true;
 
-                System.Drawing.Point etitycenter = etitymain.GetCenterPoint();
+                System.Drawing.Point entityCenter = entity.GetCenterPoint();
 
                 erPoint point = new erPoint();
                 // The connector point is the midpoint between the card and the entity centre. For
                 // example, card (170,100) and centre (400,300) give (285,200).
-                point.Location = new System.Drawing.Point((x1 + etitycenter.X) / 2, (y + etitycenter.Y) / 2);
+                point.Location = new System.Drawing.Point((x1 + entityCenter.X) / 2, (y + entityCenter.Y) / 2);
                 card.MyPoint = point;
-                card.MyOwner = etitymain;
+                card.MyOwner = entity;
                 card.SameViews.Add((MovableShape)point);
 
                 re.Cards.Add(card);
@@ -128,11 +128,11 @@ namespace lanreVo.AForm
                 card2.Location = new System.Drawing.Point(x2, y);
                 card2.IsNew = true;
 
-                etitycenter = etitymain.GetCenterPoint();
+                entityCenter = entity.GetCenterPoint();
 
                 erPoint point2 = new erPoint();
-                point2.Location = new System.Drawing.Point((x2 + etitycenter.X) / 2, (y + etitycenter.Y) / 2);
-                card2.MyOwner = etitymain;
+                point2.Location = new System.Drawing.Point((x2 + entityCenter.X) / 2, (y + entityCenter.Y) / 2);
+                card2.MyOwner = entity;
                 card2.SameViews.Add((MovableShape)point2);
                 card2.MyPoint = point2;
 

@@ -209,17 +209,17 @@ namespace lanreVo.AForm
             int x2 = x + 140;
             int y = er.MyForm.CurrentPoint.Y;
 
-            Shape.erRelationShip mainShape;
-            er.CreateRelationShip(out mainShape);
-            mainShape.Text = txtName.Text.Trim();
-            mainShape.Size = new Size(80, 60);
+            Shape.erRelationShip newRelationship;
+            er.CreateRelationShip(out newRelationship);
+            newRelationship.Text = txtName.Text.Trim();
+            newRelationship.Size = new Size(80, 60);
             // Each read of currentID hands out the next id: the relationship and its two cards get
             // three ids in a row.
-            mainShape.Id = er.currentID;
-            mainShape.Location = er.MyForm.CurrentPoint;
-            mainShape.IsNew = true;
+            newRelationship.Id = er.currentID;
+            newRelationship.Location = er.MyForm.CurrentPoint;
+            newRelationship.IsNew = true;
 
-            // Cleared only after Text has been copied into mainShape.
+            // Cleared only after Text has been copied into newRelationship.
             txtName.Clear();
 
             Shape.erCard card = new lanreVo.Shape.erCard();
@@ -238,8 +238,8 @@ namespace lanreVo.AForm
             card.SameViews.Add(erP);
             // Cards are added in side order: index 0 is the cmbB1 side and index 1 is the cmbB2
             // side. SetEdit and InitEdit rely on this order.
-            mainShape.Cards.Add(card);
-            mainShape.SameViews.Add(card);
+            newRelationship.Cards.Add(card);
+            newRelationship.SameViews.Add(card);
 
             Shape.erCard card2 = new lanreVo.Shape.erCard();
             card2.Min = GetMin2();
@@ -253,19 +253,19 @@ namespace lanreVo.AForm
              card2.MyOwner = mainShape2;
              card2.SameViews.Add(erP2);
              card2.MyPoint = erP2;
-             mainShape.Cards.Add(card2);
-             mainShape.SameViews.Add(card2);
+             newRelationship.Cards.Add(card2);
+             newRelationship.SameViews.Add(card2);
 
              // Runs before the shapes are registered and drawn, so an override can adjust the
              // relationship first.
-             UpdateMore(ref mainShape);
-             er.RelationshipNames.Add(mainShape.Text);
-             er.MyForm.Shapes.Add(mainShape);
+             UpdateMore(ref newRelationship);
+             er.RelationshipNames.Add(newRelationship.Text);
+             er.MyForm.Shapes.Add(newRelationship);
              er.MyForm.Shapes.Add(card);
              er.MyForm.Shapes.Add(card2);
              er.MyForm.Shapes.Add(card.MyPoint);
              er.MyForm.Shapes.Add(card2.MyPoint);
-             er.Relationships.Add(mainShape);
+             er.Relationships.Add(newRelationship);
 
             relationship = null;
             er.MyForm.Invalidate();

@@ -122,12 +122,12 @@ namespace lanreVo.AForm
         }
         public virtual void SetEdit()
         {
-            string eq = this.txtName.Text.Trim();
+            string newName = this.txtName.Text.Trim();
             // Only a renamed attribute touches AttributeNames; the new name is added before the
             // old one is removed.
-            if (eq != singleAttribute.Text)
+            if (newName != singleAttribute.Text)
             {
-                er.AttributeNames.Add(eq);
+                er.AttributeNames.Add(newName);
                 er.AttributeNames.Remove(singleAttribute.Text);
             }
             
@@ -143,7 +143,7 @@ namespace lanreVo.AForm
             // UpdateMore runs before the new name and options are written, so in edit mode an
             // override sees the old values except KeyType; in SetNew it runs after them.
             UpdateMore(ref singleAttribute);
-            singleAttribute.Text = eq;
+            singleAttribute.Text = newName;
             singleAttribute.DataType = this.txtDataType.Text;
             singleAttribute.NotNull = this.chckNotNull.Checked;
             singleAttribute.RefType = this.cmbRefType.Text;

@@ -96,47 +96,47 @@ namespace lanreVo.AForm
 		{}
 		public string GetError()
 		{
-			string mess = this.txtName.Text.Trim();
-			if(mess.Length<1)
+			string name = this.txtName.Text.Trim();
+			if(name.Length<1)
 				return "The weak entity's name is sort.";
 			else
 			{
 				// The name must differ from every entity, relationship and attribute name. When
 				// editing, the weak entity may keep its current name.
 				foreach(string s in frmWeakEntity.er.EntityNames)
-					if(mess==s)
+					if(name==s)
 						return "Weak entity's name existed.";
 				foreach(string s in frmWeakEntity.er.WeakEntityNames)
-					if(mess==s && frmWeakEntity.entity==null)
+					if(name==s && frmWeakEntity.entity==null)
 						return "Weak entity's name existed.";
-					else if(mess==s && frmWeakEntity.entity!=null && mess!=frmWeakEntity.entity.Text)
+					else if(name==s && frmWeakEntity.entity!=null && name!=frmWeakEntity.entity.Text)
 						return "Weak entity's name existed.";
 				foreach(string s in frmWeakEntity.er.RelationshipNames)
-					if(mess==s)
+					if(name==s)
 						return "Weak entity's name existed.";
 				foreach(string s in frmWeakEntity.er.AttributeNames)
-					if(mess==s)
+					if(name==s)
 						return "Weak entity's name existed.";
-				mess = this.txtMQH.Text.Trim();
-				if(mess.Length<1)
+				name = this.txtMQH.Text.Trim();
+				if(name.Length<1)
 					return "The identifying relationship's name is sort.";
 				else
 				{
 					foreach(string s in frmWeakEntity.er.EntityNames)
-						if(mess==s)
+						if(name==s)
 							return "Identifying relationship's name existed.";
 					foreach(string s in frmWeakEntity.er.WeakEntityNames)
-						if(mess==s)
+						if(name==s)
 							return "Identifying relationship's name existed.";
 					// When editing, the identifying relationship may keep its current name. It
 					// must still differ from all other relationship names.
 					foreach(string s in frmWeakEntity.er.RelationshipNames)
-						if(mess==s && frmWeakEntity.entity==null)
+						if(name==s && frmWeakEntity.entity==null)
 							return "Identifying relationship's name existed.";
-						else  if(mess==s && frmWeakEntity.entity!=null && mess!=frmWeakEntity.entity.MyIdRelationShip.Text)
+						else  if(name==s && frmWeakEntity.entity!=null && name!=frmWeakEntity.entity.MyIdRelationShip.Text)
 							return "Identifying relationship's name existed.";
 					foreach(string s in frmWeakEntity.er.AttributeNames)
-						if(mess==s)
+						if(name==s)
 							return "Identifying relationship's name existed.";
 					return null;
 				}
@@ -191,14 +191,14 @@ namespace lanreVo.AForm
 			// order. SetEdit and InitEdit depend on this layout.
 			mq.Cards.Add(card);
 			//--------------------------Card-----------------------
-			erPoint x = new erPoint();
-			x.Location = new Point((mq.GetCenterPoint().X + newentity.GetCenterPoint().X)/2, (mq.GetCenterPoint().Y + newentity.GetCenterPoint().Y)/2);
-			card.MyPoint = x;
+			erPoint idPoint = new erPoint();
+			idPoint.Location = new Point((mq.GetCenterPoint().X + newentity.GetCenterPoint().X)/2, (mq.GetCenterPoint().Y + newentity.GetCenterPoint().Y)/2);
+			card.MyPoint = idPoint;
 			card.MyOwner = newentity;
 			frmWeakEntity.er.MyForm.Shapes.Add(card);			
-			frmWeakEntity.er.MyForm.Shapes.Add(x);
+			frmWeakEntity.er.MyForm.Shapes.Add(idPoint);
 			mq.SameViews.Add(card);
-			card.SameViews.Add(x);
+			card.SameViews.Add(idPoint);
 			//owner
 			for(int i=0;i<this.lstOwnerEntity.Items.Count;i++)
 			{
@@ -211,14 +211,14 @@ namespace lanreVo.AForm
 				// erPoint sits on the midpoint. For centres (100,100) and (300,200), the point is
 				// at (200,150) and the card at (190,150).
 				k.Location = new Point((mq.GetCenterPoint().X + k.MyOwner.GetCenterPoint().X)/2 - 10, (mq.GetCenterPoint().Y+ k.MyOwner.GetCenterPoint().Y)/2);
-				erPoint y = new erPoint();
-				y.Location = new Point((mq.GetCenterPoint().X+k.MyOwner.GetCenterPoint().X)/2, (mq.GetCenterPoint().Y+ k.MyOwner.GetCenterPoint().Y)/2);
-				k.MyPoint = y;
+				erPoint ownerPoint = new erPoint();
+				ownerPoint.Location = new Point((mq.GetCenterPoint().X+k.MyOwner.GetCenterPoint().X)/2, (mq.GetCenterPoint().Y+ k.MyOwner.GetCenterPoint().Y)/2);
+				k.MyPoint = ownerPoint;
 				frmWeakEntity.er.MyForm.Shapes.Add(k);
-				frmWeakEntity.er.MyForm.Shapes.Add(y);
+				frmWeakEntity.er.MyForm.Shapes.Add(ownerPoint);
 				mq.Cards.Add(k);
 				mq.SameViews.Add(k);
-				k.SameViews.Add(y);
+				k.SameViews.Add(ownerPoint);
 			}
 			frmWeakEntity.er.MyForm.Invalidate();
 		}

@@ -44,17 +44,17 @@ namespace lanreVo.UC
             Graphics g = e.Graphics;
             // Every subclass receives a blue 3px pen and a white brush; the pen width sets how
             // thick the arrow and its frame are drawn.
-            Pen p1 = new Pen(Color.Blue, 3);
-            Brush p2 = new SolidBrush(Color.White);
+            Pen pen = new Pen(Color.Blue, 3);
+            Brush brush = new SolidBrush(Color.White);
 
-            TimeER_Paint(g, p1, p2);
+            TimeER_Paint(g, pen, brush);
             // Disposed here, not in the subclasses, which only borrow them.
-            p1.Dispose();
-            p2.Dispose();
+            pen.Dispose();
+            brush.Dispose();
 
         }
 
-        protected virtual void TimeER_Paint(Graphics g, Pen pen1, Brush pen2)
+        protected virtual void TimeER_Paint(Graphics g, Pen pen, Brush brush)
         {
         }
 

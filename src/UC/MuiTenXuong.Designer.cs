@@ -9,11 +9,11 @@ namespace lanreVo.UC
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        protected override void TimeER_Paint(System.Drawing.Graphics g, System.Drawing.Pen pen1, System.Drawing.Brush pen2)
+        protected override void TimeER_Paint(System.Drawing.Graphics g, System.Drawing.Pen pen, System.Drawing.Brush brush)
         {
             GraphicsPath vong = new GraphicsPath();
             vong.AddRectangle(new Rectangle(2, 2, this.Width - 4, this.Height - 4));
-            g.DrawPath(pen1, vong);
+            g.DrawPath(pen, vong);
 
             vong.Reset();
             vong.AddEllipse(4, 4, this.Width - 8, this.Height - 8);
@@ -23,7 +23,7 @@ namespace lanreVo.UC
             duongThang.AddLine(this.Width/2, this.Height-8, this.Width, 0);
 
             g.SetClip(vong);
-            g.DrawPath(pen1, duongThang);
+            g.DrawPath(pen, duongThang);
             vong.Dispose();
             duongThang.Dispose();
         }

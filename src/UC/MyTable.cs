@@ -83,28 +83,28 @@ namespace lanreVo.UC
             myStringLeft.LineAlignment = StringAlignment.Center;
             myStringLeft.Alignment = StringAlignment.Near;
 
-            Pen p1 = new Pen(Color.Blue, 1);
-            Brush p2 = new SolidBrush(Color.Blue);
+            Pen pen = new Pen(Color.Blue, 1);
+            Brush brush = new SolidBrush(Color.Blue);
 
             // Width-1 and Height-1 keep the one-pixel border inside the client area.
-            g.DrawRectangle(p1, 0, 0, this.Width-1, this.Height-1);
-            g.DrawString(myName, f1, p2, new RectangleF(0, 0, this.Width, myUH), myStringCenter);
-            g.DrawString("#", f2, p2, new RectangleF(0, myUH, L1, myUH), myStringCenter);
-            g.DrawString(F1, f2, p2, new RectangleF(L1, myUH, this.Width-L1, myUH), myStringLeft);
-            g.DrawString(F2, f2, p2, new RectangleF(L1, myUH*2, this.Width - L1, myUH), myStringLeft);
-            g.DrawString(F3, f2, p2, new RectangleF(L1, myUH*3, this.Width - L1, myUH), myStringLeft);
+            g.DrawRectangle(pen, 0, 0, this.Width-1, this.Height-1);
+            g.DrawString(myName, f1, brush, new RectangleF(0, 0, this.Width, myUH), myStringCenter);
+            g.DrawString("#", f2, brush, new RectangleF(0, myUH, L1, myUH), myStringCenter);
+            g.DrawString(F1, f2, brush, new RectangleF(L1, myUH, this.Width-L1, myUH), myStringLeft);
+            g.DrawString(F2, f2, brush, new RectangleF(L1, myUH*2, this.Width - L1, myUH), myStringLeft);
+            g.DrawString(F3, f2, brush, new RectangleF(L1, myUH*3, this.Width - L1, myUH), myStringLeft);
 
-            g.DrawString("autonumber", f2, p2, new RectangleF(L2, myUH, this.Width - L2, myUH), myStringLeft);
-            g.DrawString("int", f2, p2, new RectangleF(L2, myUH*2, this.Width - L2, myUH), myStringLeft);
-            g.DrawString("nvarchar(max)", f2, p2, new RectangleF(L2, myUH*3, this.Width - L2, myUH), myStringLeft);
+            g.DrawString("autonumber", f2, brush, new RectangleF(L2, myUH, this.Width - L2, myUH), myStringLeft);
+            g.DrawString("int", f2, brush, new RectangleF(L2, myUH*2, this.Width - L2, myUH), myStringLeft);
+            g.DrawString("nvarchar(max)", f2, brush, new RectangleF(L2, myUH*3, this.Width - L2, myUH), myStringLeft);
 
             // There is no "N" on the autonumber row.
-            g.DrawString("N", f2, p2, new RectangleF(L3,myUH*2, this.Width - L3, myUH), myStringLeft);
-            g.DrawString("N", f2, p2, new RectangleF(L3, myUH*3, this.Width - L3, myUH), myStringLeft);
+            g.DrawString("N", f2, brush, new RectangleF(L3,myUH*2, this.Width - L3, myUH), myStringLeft);
+            g.DrawString("N", f2, brush, new RectangleF(L3, myUH*3, this.Width - L3, myUH), myStringLeft);
 
-            g.DrawLine(p1, 0, myUH, this.Width, myUH);
-            p1.Dispose();
-            p2.Dispose();
+            g.DrawLine(pen, 0, myUH, this.Width, myUH);
+            pen.Dispose();
+            brush.Dispose();
             myStringCenter.Dispose();
             myStringLeft.Dispose();
             f1.Dispose();

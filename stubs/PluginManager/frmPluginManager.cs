@@ -14,7 +14,7 @@ namespace PluginManager
     {
         #region bien thanh vien
 
-        private PluginInfo pitemp = new PluginInfo();
+        private PluginInfo pluginConfig = new PluginInfo();
         private List<PluginInfo> plugins;
 
         #endregion
@@ -35,7 +35,7 @@ namespace PluginManager
         /// </summary>
         private void Init()
         {
-            plugins = pitemp.SelectAll();
+            plugins = pluginConfig.SelectAll();
             clbPlugins.Items.Clear();
             for (int i = 0; i < plugins.Count; i++)
             {
@@ -49,11 +49,11 @@ namespace PluginManager
         /// </summary>
         private void btOK_Click(object sender, EventArgs e)
         {
-            plugins = pitemp.SelectAll();
+            plugins = pluginConfig.SelectAll();
             for (int i = 0; i < plugins.Count; i++)
             {
                 plugins[i].Load = clbPlugins.GetItemChecked(i) ? "Yes" : "No";
-                pitemp.Update(plugins[i]);
+                pluginConfig.Update(plugins[i]);
             }
             this.DialogResult = DialogResult.OK;
             this.Close();
