@@ -154,7 +154,7 @@ namespace lanreVo
                     XmlNode node = XMLHelper.Select("/model", er.FileName); //get old location
                     // If the type attribute is missing, the indexer returns null and .Value throws
                     // NullReferenceException.
-                    string type = node.Attributes["type"].Value.ToString();
+                    string type = node.Attributes["type"].Value;
                     er.SaveAs(path);
                     er.ResetModel();//reset previous value
                     //recreate er
@@ -191,7 +191,7 @@ namespace lanreVo
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 XmlNode node = XMLHelper.Select("/model", ofd.FileName);
-                string type = node.Attributes["type"].Value.ToString();
+                string type = node.Attributes["type"].Value;
                 switch (type)
                 {
                     case "ER":

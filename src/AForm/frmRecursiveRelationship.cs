@@ -115,10 +115,10 @@ namespace lanreVo.AForm
                 point.Location = new System.Drawing.Point((x1 + entityCenter.X) / 2, (y + entityCenter.Y) / 2);
                 card.MyPoint = point;
                 card.MyOwner = entity;
-                card.SameViews.Add((MovableShape)point);
+                card.SameViews.Add(point);
 
                 re.Cards.Add(card);
-                re.SameViews.Add((MovableShape)card);
+                re.SameViews.Add(card);
             
                 erCard card2 = new erCard();
                 card2.RoleName = txtRole2.Text;
@@ -133,11 +133,11 @@ namespace lanreVo.AForm
                 erPoint point2 = new erPoint();
                 point2.Location = new System.Drawing.Point((x2 + entityCenter.X) / 2, (y + entityCenter.Y) / 2);
                 card2.MyOwner = entity;
-                card2.SameViews.Add((MovableShape)point2);
+                card2.SameViews.Add(point2);
                 card2.MyPoint = point2;
 
                 re.Cards.Add(card2);
-                re.SameViews.Add((MovableShape)card2);
+                re.SameViews.Add(card2);
             
             // Subclasses adjust the relationship here, before it is registered and drawn.
             UpdateMore(ref re);
@@ -145,11 +145,11 @@ namespace lanreVo.AForm
             // The name, the relationship, both cards and both connector points must all be
             // registered so they are drawn and later found by the name checks.
             er.RelationshipNames.Add(re.Text);
-            er.MyForm.Shapes.Add((MovableShape)re);
-            er.MyForm.Shapes.Add((MovableShape)card);
-            er.MyForm.Shapes.Add((MovableShape)card2);
-            er.MyForm.Shapes.Add((MovableShape)card.MyPoint);
-            er.MyForm.Shapes.Add((MovableShape)card2.MyPoint);
+            er.MyForm.Shapes.Add(re);
+            er.MyForm.Shapes.Add(card);
+            er.MyForm.Shapes.Add(card2);
+            er.MyForm.Shapes.Add(card.MyPoint);
+            er.MyForm.Shapes.Add(card2.MyPoint);
             er.Relationships.Add(re);
             // Clearing the static field makes the next opening of the dialog create rather than
             // edit.

@@ -427,8 +427,8 @@ namespace lanreVo.AForm
 			{
 				// Loads the stored counts for the chosen owner into the shared controls. Edits
 				// take effect only when Update is pressed.
-				this.numnmin.Value = int.Parse(this.mins[k].ToString());
-				if(this.maxs[k].ToString()=="N")
+				this.numnmin.Value = int.Parse(this.mins[k]);
+				if(this.maxs[k]=="N")
 				{
 					this.chkn.Checked = true;
 					this.numnmax.Enabled=false;
@@ -436,7 +436,7 @@ namespace lanreVo.AForm
 				else
 				{
 					this.chkn.Checked = false;
-					this.numnmax.Value = int.Parse(this.maxs[k].ToString());
+					this.numnmax.Value = int.Parse(this.maxs[k]);
 					this.numnmax.Enabled = true;
 				}
 			}

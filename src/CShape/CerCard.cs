@@ -153,13 +153,13 @@ namespace lanreVo.CShape
             {
                 using (var brush = new SolidBrush(MovableShape.ViewingForeColor))
                     g.DrawString(text, erCard.TextFont,
-                                brush, new Point(card.Location.X, card.Location.Y));
+                                brush, card.Location);
             }
             else
             {
                 using (var brush = new SolidBrush(TaggedShape.ForeColor))
                     g.DrawString(text, erCard.TextFont,
-                    brush, new Point(card.Location.X, card.Location.Y));
+                    brush, card.Location);
             }
 
             if (card.Selected)

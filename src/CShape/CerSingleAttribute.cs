@@ -61,7 +61,7 @@ namespace lanreVo.CShape
             if(MessageBox.Show(@"Do you want to delete attribute " + frmSingleAttribute.singleAttribute.Text + " ?", @"Question",
                        MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                ((IHasSingleAttribute)frmSingleAttribute.singleAttribute.Parent).SingleAttributes.Remove(frmSingleAttribute.singleAttribute);
+                frmSingleAttribute.singleAttribute.Parent.SingleAttributes.Remove(frmSingleAttribute.singleAttribute);
                 ER.Remove(frmSingleAttribute.singleAttribute);
             }
         }

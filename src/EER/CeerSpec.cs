@@ -276,7 +276,7 @@ namespace lanreVo.EER
             spec.Location = new Point(int.Parse(node.Attributes["x"].Value), int.Parse(node.Attributes["y"].Value));
             spec.IsDisjoint = node.Attributes["isdisjiont"].Value == "True";
             spec.IsTotal = node.Attributes["istotal"].Value == "True";
-            spec.Parent = (erEntity)ER.GetParent(int.Parse(node.Attributes["idparent"].Value.ToString()));
+            spec.Parent = (erEntity)ER.GetParent(int.Parse(node.Attributes["idparent"].Value));
             foreach (XmlNode child in node.ChildNodes)
                 spec.Childs.Add((erEntity)ER.GetParent(int.Parse(child.InnerText)));
         }

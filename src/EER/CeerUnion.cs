@@ -70,7 +70,7 @@ namespace lanreVo.EER
             
                 // The letter is placed from the node's top-left Location, not its centre, so it
                 // depends on the node size matching the 28 pixel circle.
-                g.DrawString("U", eerUnion.Font, fore, new PointF((float)(union.Location.X + 6), (float)(union.Location.Y + 5)));
+                g.DrawString("U", eerUnion.Font, fore, new PointF(union.Location.X + 6, union.Location.Y + 5));
                 pen.Dispose();
                 back.Dispose();
                 fore.Dispose();
@@ -83,7 +83,7 @@ namespace lanreVo.EER
                 g.DrawPath(pen, union.Path);
                 g.FillEllipse(back, union.GetCenterPoint().X - 14, union.GetCenterPoint().Y - 14, 28, 28);
             
-                g.DrawString("U", eerUnion.Font, fore, new PointF((float)(union.Location.X + 6), (float)(union.Location.Y + 5)));
+                g.DrawString("U", eerUnion.Font, fore, new PointF(union.Location.X + 6, union.Location.Y + 5));
                 pen.Dispose();
                 back.Dispose();
                 fore.Dispose();
@@ -218,7 +218,7 @@ namespace lanreVo.EER
             union.IsNew = false;
             union.Id = int.Parse(node.Attributes["id"].Value);
             union.Location = new Point(int.Parse(node.Attributes["x"].Value), int.Parse(node.Attributes["y"].Value));
-            union.Child = (erEntity)this.ER.GetParent(int.Parse(node.Attributes["idchild"].Value.ToString()));
+            union.Child = (erEntity)this.ER.GetParent(int.Parse(node.Attributes["idchild"].Value));
             foreach (XmlNode parent in node.ChildNodes)
                 union.Parents.Add((erEntity)this.ER.GetParent(int.Parse(parent.InnerText)));
         }

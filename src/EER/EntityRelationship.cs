@@ -142,10 +142,10 @@ namespace lanreVo.EER
         protected override void InitControl(string filename)
         {
             this._centity = new CeerEntity(filename, this);
-            this._csattribute = new CerSingleAttribute(filename, (lanreVo.CShape.EntityRelationship)this);
-            this._ccattribute = new CerCompositeAttribute(filename, (lanreVo.CShape.EntityRelationship)this);
+            this._csattribute = new CerSingleAttribute(filename, this);
+            this._ccattribute = new CerCompositeAttribute(filename, this);
             this._crelationship = new CeerRelationShip(filename, this);
-            this._cweakentity = new CerWeakEntity(filename, (lanreVo.CShape.EntityRelationship)this);
+            this._cweakentity = new CerWeakEntity(filename, this);
 
             // The union and spec controllers need this model's form, so they are built once that
             // form is set.
@@ -217,13 +217,13 @@ namespace lanreVo.EER
             // canvas.
             this.DeleteSpecs.Add(spec);
             this.Specs.Remove(spec);
-            this.MyForm.Shapes.Remove((MovableShape)spec);    
+            this.MyForm.Shapes.Remove(spec);    
         }
         private void Remove(eerUnion union)
         {
             this.DeleteUnions.Add(union);
             this.Unions.Remove(union);          
-            this.MyForm.Shapes.Remove((MovableShape)union);
+            this.MyForm.Shapes.Remove(union);
             
         }
 
@@ -267,9 +267,9 @@ namespace lanreVo.EER
         public void Load(eerSpec spec)
         {
             // Links the spec and its parent through SameViews in both directions.
-            this.MyForm.Shapes.Add((MovableShape)spec);
-            spec.SameViews.Add((MovableShape)spec.Parent);
-            spec.Parent.SameViews.Add((MovableShape)spec);
+            this.MyForm.Shapes.Add(spec);
+            spec.SameViews.Add(spec.Parent);
+            spec.Parent.SameViews.Add(spec);
         }
         public void Load(List<eerSpec> specs)
         {
@@ -281,9 +281,9 @@ namespace lanreVo.EER
         public void Load(eerUnion union)
         {
             // Links the union and its child through SameViews in both directions.
-            this.MyForm.Shapes.Add((MovableShape)union);
-            union.SameViews.Add((MovableShape)union.Child);
-            union.Child.SameViews.Add((MovableShape)union);
+            this.MyForm.Shapes.Add(union);
+            union.SameViews.Add(union.Child);
+            union.Child.SameViews.Add(union);
         }
         public void Load(List<eerUnion> unions)
         {

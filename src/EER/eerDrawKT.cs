@@ -20,8 +20,8 @@ namespace lanreVo.EER
 
             // X is negated because screen Y grows downward, which turns the slope into a normal
             // mathematical angle.
-            float deltax = (float)-(end.X - begin.X);
-            float deltay = (float)(end.Y - begin.Y);
+            float deltax = -(end.X - begin.X);
+            float deltay = end.Y - begin.Y;
             int kt = 0;
             // A vertical line would divide by zero, so its angle is fixed at 90 or 270.
             if (begin.X == end.X)
@@ -32,7 +32,7 @@ namespace lanreVo.EER
                     kt = 90;
             }
             else
-            { kt = (int)(System.Math.Atan((double)(deltay / deltax)) * 180 / Math.PI); }
+            { kt = (int)(System.Math.Atan(deltay / deltax) * 180 / Math.PI); }
 
             int degree = 90 - kt;
             // Atan only gives -90 to 90 degrees, so lines running leftward are turned half a
@@ -52,8 +52,8 @@ namespace lanreVo.EER
             int x = (begin.X + end.X) / 2;
             int y = (begin.Y + end.Y) / 2;
 
-            float deltax = (float)-(end.X - begin.X);
-            float deltay = (float)(end.Y - begin.Y);
+            float deltax = -(end.X - begin.X);
+            float deltay = end.Y - begin.Y;
             int kt = 0;
             if (begin.X == end.X)
             {
@@ -63,7 +63,7 @@ namespace lanreVo.EER
                     kt = 90;
             }
             else
-            { kt = (int)(System.Math.Atan((double)(deltay / deltax)) * 180 / Math.PI); }
+            { kt = (int)(System.Math.Atan(deltay / deltax) * 180 / Math.PI); }
 
             int degree = 90 - kt;
             if (begin.X > end.X)

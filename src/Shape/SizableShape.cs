@@ -71,7 +71,7 @@ namespace lanreVo.Shape
 			Rectangle focusRegion = roundRectangle;
 
 			//增加focusregion的區域範圍 這裡來做我們實際要判斷的範圍
-			focusRegion.Inflate(new Size((int)FocusBorderSpace, (int)FocusBorderSpace));
+			focusRegion.Inflate(new Size(FocusBorderSpace, FocusBorderSpace));
 
 			// Only the ring between the rounded bounds and the inflated box counts; e.g. bounds
 			// 100..150 with a space of 4 give 96..154.

@@ -13,12 +13,12 @@ namespace lanreVo.Shape
         }
 
         /// <summary>
-        /// An ellipse inscribed in the Location and Size box; the int casts drop any fractions.
+        /// An ellipse inscribed in the Location and Size box.
         /// </summary>
         public override GraphicsPath GeneratePath()
         {
             GraphicsPath path = new GraphicsPath();
-            path.AddEllipse((int)this.Location.X, (int)this.Location.Y, (int)this.Size.Width, (int)this.Size.Height);
+            path.AddEllipse(this.Location.X, this.Location.Y, this.Size.Width, this.Size.Height);
             return path;
         }
     }
