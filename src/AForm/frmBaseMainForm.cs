@@ -351,11 +351,10 @@ namespace lanreVo.AForm
                 foreach (SizableShape attr in ss.SameMoves)
                     MoveDistances(attr, x, y);
             }
-            MovableShape shape = s;
-            Rectangle r = shape.GetRegion();
+            Rectangle r = s.GetRegion();
 
-            shape.Location = new Point(shape.Location.X + x, shape.Location.Y + y);
-            Invalidate(Rectangle.Union(r, shape.GetRegion()));
+            s.Location = new Point(s.Location.X + x, s.Location.Y + y);
+            Invalidate(Rectangle.Union(r, s.GetRegion()));
         }
 
         /// <summary>

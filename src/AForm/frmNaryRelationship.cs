@@ -1,5 +1,3 @@
-// File: frmNaryRelationship.cs
-
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -245,8 +245,7 @@ namespace lanreVo.CShape
             {
                 // Each identity node holds a parent Id as text; ER.GetParent resolves it, so those
                 // entities must already be loaded.
-                erEntity temp = (erEntity) ER.GetParent(Int32.Parse(a.InnerText));
-                parents.Add(temp);
+                parents.Add((erEntity) ER.GetParent(Int32.Parse(a.InnerText)));
             }
             return parents;
         }

@@ -70,7 +70,7 @@ namespace lanreVo.CShape
 
             ToolStripMenuItem item = new ToolStripMenuItem();
             item.Text = "Edit";
-            item.Click += new EventHandler(mnEEdit_Click); ;
+            item.Click += new EventHandler(mnEEdit_Click);
             ToolStripMenuItem item1 = new ToolStripMenuItem();
             item1.Text = "Delete";
             item1.Click += new EventHandler(mnEDelete_Click);

@@ -77,8 +77,7 @@ namespace lanreVo.Plugin
             if (nt == null) return null;
             XmlNodeList nts = nt.ChildNodes;
             // NamesName is read from the second child, which Insert names InterfaceName.
-            PluginInfo pi = new PluginInfo(nts[0].InnerText, nts[1].InnerText, nts[2].InnerText, nts[3].InnerText );
-            return pi;
+            return new PluginInfo(nts[0].InnerText, nts[1].InnerText, nts[2].InnerText, nts[3].InnerText );
         }
 
         public List<PluginInfo> SelectAll ()
@@ -90,10 +89,8 @@ namespace lanreVo.Plugin
             List<PluginInfo> kq = new List<PluginInfo>();
             for (int i = 0; i < nts.Count; i++)
             {
-                XmlNode nt = nts[i];
-                XmlNodeList _nts = nt.ChildNodes ;
-                PluginInfo pi = new PluginInfo(_nts[0].InnerText, _nts[1].InnerText, _nts[2].InnerText, _nts[3].InnerText);
-                kq.Add(pi);
+                XmlNodeList _nts = nts[i].ChildNodes ;
+                kq.Add(new PluginInfo(_nts[0].InnerText, _nts[1].InnerText, _nts[2].InnerText, _nts[3].InnerText));
             }
             return kq;
         }
@@ -106,10 +103,8 @@ namespace lanreVo.Plugin
             List<PluginInfo> kq = new List<PluginInfo>();
             for (int i = 0; i < nts.Count; i++)
             {
-                XmlNode nt = nts[i];
-                XmlNodeList _nts = nt.ChildNodes;
-                PluginInfo pi = new PluginInfo(_nts[0].InnerText, _nts[1].InnerText, _nts[2].InnerText, _nts[3].InnerText);
-                kq.Add(pi);
+                XmlNodeList _nts = nts[i].ChildNodes;
+                kq.Add(new PluginInfo(_nts[0].InnerText, _nts[1].InnerText, _nts[2].InnerText, _nts[3].InnerText));
             }
             return kq;
         }
@@ -141,8 +136,7 @@ namespace lanreVo.Plugin
                 nt1.AppendChild(nt);
 
                 // Appends after existing entries without checking for a duplicate DllName.
-                XmlNode nt_temp = XMLHelper.doc.SelectSingleNode("/Plugins");
-                nt_temp.AppendChild(nt1);
+                XMLHelper.doc.SelectSingleNode("/Plugins").AppendChild(nt1);
 
                 XMLHelper.doc.Save(PluginInfo.tenFileXML);
                 return true;

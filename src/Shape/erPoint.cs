@@ -26,8 +26,7 @@ namespace lanreVo.Shape
         {
             get
             {
-                Point point = new Point(Location.X + Size.Width / 2, Location.Y + Size.Height / 2);
-                return point;
+                return new Point(Location.X + Size.Width / 2, Location.Y + Size.Height / 2);
             }
         }
     }

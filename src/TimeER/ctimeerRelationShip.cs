@@ -59,7 +59,7 @@ namespace lanreVo.TimeER
             timeerRelationShip tRelationship = (timeerRelationShip)relationship;
             if (tRelationship.Timestamp != null)
             {
-                string temp=text + "\n" + tRelationship.Timestamp; ;
+                string temp=text + "\n" + tRelationship.Timestamp;
                 // Padding text to two lines matches temp's layout under the centered format, so
                 // the name sits on the same line in both.
                 text += "\n  ";

@@ -42,7 +42,7 @@ namespace lanreVo.TimeER
 			if (cmbTime.SelectedIndex == 0) 
 				timeRelationship.Timestamp = null ;
 			else
-				timeRelationship.Timestamp = cmbTime.Text; ;
+				timeRelationship.Timestamp = cmbTime.Text;
 		}
 		private void frmRecursiveRelationship_Load(object sender, EventArgs e)
 		{

@@ -40,7 +40,7 @@ namespace lanreVo.TimeER
 			if (cmbTime.SelectedIndex == 0) 
 				timeRelationship.Timestamp = null;
 			else
-				timeRelationship.Timestamp = cmbTime.Text; ;
+				timeRelationship.Timestamp = cmbTime.Text;
 		}
 		
 		private void frmRelationship_Load(object sender, EventArgs e)

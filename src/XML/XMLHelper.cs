@@ -21,16 +21,14 @@ namespace lanreVo.XML
             // The returned node stays attached to the shared document and becomes detached from
             // the file's current contents once any other method here runs Load.
             doc.Load(fileName);
-            XmlNode node = doc.SelectSingleNode(xPath);
-            return node;
+            return doc.SelectSingleNode(xPath);
         }
 
         //Chọn nhiều node theo tên và đường dẫn
         public static XmlNodeList Selects(string xPath, string fileName)
         {
             doc.Load(fileName);
-            XmlNodeList nodes = doc.SelectNodes(xPath);
-            return nodes;
+            return doc.SelectNodes(xPath);
         }
 
         //Thêm một nút (node) vào sau parentNode
@@ -76,10 +74,7 @@ namespace lanreVo.XML
                 // Every match is listed before any is removed, so a positional path such as
                 // item[1] removes only the node it names, not each one that moves into its place.
                 foreach (XmlNode node in doc.SelectNodes(xPath).Cast<XmlNode>().ToList())
-                {
-                    XmlNode cha = node.ParentNode;
-                    cha.RemoveChild(node);
-                }
+                    node.ParentNode.RemoveChild(node);
 
                 doc.Save(fileName);
                 return true;
