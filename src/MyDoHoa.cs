@@ -21,7 +21,7 @@ namespace lanreVo
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             Graphics g = e.Graphics;
-            Font font = new Font("Tamaho", 12);
+            Font font = new Font("Tahoma", 12);
             SolidBrush brush = new SolidBrush(Color.Red);
             g.DrawString("abc\ncd", font, brush,50, 20,sf);
             font.Dispose();

@@ -39,7 +39,7 @@ namespace lanreVo.Shape
         public void Render(Graphics g)
         {
             if (Parent != null)
-                using (SolidBrush brush = new SolidBrush(Color.Red)) { g.FillPath(brush, Path); }
+                using (SolidBrush brush = new SolidBrush(myColor)) { g.FillPath(brush, Path); }
             if (Selected)
             {
                 Rectangle bounds = Rectangle.Round(Path.GetBounds());
