@@ -193,7 +193,7 @@ namespace lanreVo.Tests
                     enabled.Add(ok.Enabled);
                     Move(f, "lstEntities", "Teacher", "btAdd");
                     enabled.Add(ok.Enabled);
-                    Move(f, "lstParents", "Teacher", "btRemove");
+                    Move(f, item == "Add union" ? "lstParents" : "lstChilds", "Teacher", "btRemove");
                     enabled.Add(ok.Enabled);
                     f.Close();
                 });
