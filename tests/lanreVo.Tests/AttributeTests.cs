@@ -13,16 +13,6 @@ namespace lanreVo.Tests
 {
     public class AttributeTests
     {
-        /// <summary>Selects the shape at (x, y) with a left click, then clicks its red dot: its add menu opens.</summary>
-        internal static void RedDot(frmMain form, int x, int y)
-        {
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, x, y);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, x, y);
-            Point dot = form.gm.Location;
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, dot.X + 3, dot.Y + 3);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, dot.X + 3, dot.Y + 3);
-        }
-
         /// <summary>
         /// Clicks OK, answering a refusal's message box; a dialog the click leaves open is cancelled,
         /// so a refusal fails the test instead of hanging it.
@@ -53,13 +43,13 @@ namespace lanreVo.Tests
             var form = FileMenuTests.NewModel("ER", path);
             Ui.RightClick(form, 100, 100);
             Name(form, "Add entity", "Person");
-            RedDot(form, 140, 130);
+            Ui.RedDot(form, new Point(140, 130));
             Name(form, "Add composite attribute", "Address");
-            RedDot(form, 213, 133);
+            Ui.RedDot(form, new Point(213, 133));
             Name(form, "Add composite attribute", "Street");
-            RedDot(form, 213, 133);
+            Ui.RedDot(form, new Point(213, 133));
             Name(form, "Add single attribute", "City");
-            RedDot(form, 286, 136);
+            Ui.RedDot(form, new Point(286, 136));
             nestedDeeper = true;
             try { Ui.Pick(form, "Add composite attribute"); }
             catch (InvalidOperationException) { nestedDeeper = false; }
@@ -144,7 +134,7 @@ namespace lanreVo.Tests
             var form = FileMenuTests.NewModel("ER", path);
             Ui.RightClick(form, 100, 100);
             Name(form, "Add entity", "Book");
-            RedDot(form, 140, 130);
+            Ui.RedDot(form, new Point(140, 130));
             var seen = new List<string>();
             Ui.Pick(form, "Add single attribute", f =>
             {

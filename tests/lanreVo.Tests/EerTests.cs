@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using lanreVo.EER;
 using lanreVo.Shape;
@@ -14,27 +13,6 @@ namespace lanreVo.Tests
     /// </summary>
     public class EerTests
     {
-        /// <summary>Selects the shape, then clicks its red dot: its add menu opens.</summary>
-        static void AddMenu(frmMain form, MovableShape shape)
-        {
-            Click(form, shape.GetCenterPoint());
-            Click(form, form.gm.GetCenterPoint());
-        }
-
-        static void Click(frmMain form, System.Drawing.Point p)
-        {
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, p.X, p.Y);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, p.X, p.Y);
-        }
-
-        /// <summary>Picks the name in the list and clicks the arrow button beside it.</summary>
-        static void Move(Form f, string list, string name, string arrow)
-        {
-            ListBox box = Ui.Find<ListBox>(f, list);
-            box.SelectedIndex = box.Items.IndexOf(name);
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<Control>(f, arrow), new object[] { EventArgs.Empty });
-        }
-
         static void EditMenu(frmMain form, MovableShape shape, string item, Action<Form> fill = null)
         {
             var c = shape.GetCenterPoint();
@@ -58,13 +36,13 @@ namespace lanreVo.Tests
             erEntity person = Ui.AddEntity(form, "Person", 100, 100);
             Ui.AddEntity(form, "Student", 40, 300);
             Ui.AddEntity(form, "Teacher", 240, 300);
-            AddMenu(form, person);
+            Ui.RedDot(form, person.GetCenterPoint());
             Ui.Pick(form, "Add specialization", f =>
             {
                 Ui.Find<RadioButton>(f, "rdDis").Checked = true;
                 Ui.Find<RadioButton>(f, "rdTotal").Checked = true;
-                Move(f, "lstEntities", "Student", "btAdd");
-                Move(f, "lstEntities", "Teacher", "btAdd");
+                Ui.Move(f, "lstEntities", "Student", "btAdd");
+                Ui.Move(f, "lstEntities", "Teacher", "btAdd");
                 Ui.Click(f, "btOK");
             });
             return ((EER.EntityRelationship)Ui.Model(form)).Specs.Single();
@@ -75,11 +53,11 @@ namespace lanreVo.Tests
         {
             erEntity owner = Ui.AddEntity(form, "Owner", 440, 300);
             Ui.AddEntity(form, "Bank", 440, 100);
-            AddMenu(form, owner);
+            Ui.RedDot(form, owner.GetCenterPoint());
             Ui.Pick(form, "Add union", f =>
             {
-                Move(f, "lstEntities", "Bank", "btAdd");
-                Move(f, "lstEntities", "Person", "btAdd");
+                Ui.Move(f, "lstEntities", "Bank", "btAdd");
+                Ui.Move(f, "lstEntities", "Person", "btAdd");
                 Ui.Click(f, "btOK");
             });
             return ((EER.EntityRelationship)Ui.Model(form)).Unions.Single();
@@ -184,16 +162,16 @@ namespace lanreVo.Tests
             foreach (var item in new[] { "Add specialization", "Add union" })
             {
                 var enabled = new System.Collections.Generic.List<bool>();
-                AddMenu(form, person);
+                Ui.RedDot(form, person.GetCenterPoint());
                 Ui.Pick(form, item, f =>
                 {
                     var ok = Ui.Find<Button>(f, "btOK");
                     enabled.Add(ok.Enabled);
-                    Move(f, "lstEntities", "Student", "btAdd");
+                    Ui.Move(f, "lstEntities", "Student", "btAdd");
                     enabled.Add(ok.Enabled);
-                    Move(f, "lstEntities", "Teacher", "btAdd");
+                    Ui.Move(f, "lstEntities", "Teacher", "btAdd");
                     enabled.Add(ok.Enabled);
-                    Move(f, item == "Add union" ? "lstParents" : "lstChilds", "Teacher", "btRemove");
+                    Ui.Move(f, item == "Add union" ? "lstParents" : "lstChilds", "Teacher", "btRemove");
                     enabled.Add(ok.Enabled);
                     f.Close();
                 });

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using lanreVo.Shape;
@@ -20,7 +19,7 @@ namespace lanreVo.Tests
                 foreach (string p in parents)
                 {
                     Ui.Find<ListBox>(f, "lstEntity").SelectedItem = p;
-                    ClickArrow(f, "btIn");
+                    Ui.ClickArrow(f, "btIn");
                 }
                 Ui.Find<TextBox>(f, "txtName").Text = name;
                 Ok(f);
@@ -36,13 +35,6 @@ namespace lanreVo.Tests
             f.DialogResult = DialogResult.None;
             Ui.Run(() => Ui.Click(f, ok), null, g => { });
             if (f.DialogResult == DialogResult.None) Ui.Click(f, cancel);
-        }
-
-        /// <summary>The arrow buttons are user controls: a click raises their Click event.</summary>
-        static void ClickArrow(Form f, string name)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Ui.Find<Control>(f, name), new object[] { EventArgs.Empty });
         }
 
         /// <summary>Right-click on the shape at (x, y), then Delete on its menu; the question is answered OK.</summary>
@@ -101,16 +93,12 @@ namespace lanreVo.Tests
             Ui.Pick(form, "Add weak entity", f =>
             {
                 Ui.Find<ListBox>(f, "lstEntity").SelectedItem = "Car";
-                ClickArrow(f, "btAdd");
+                Ui.ClickArrow(f, "btAdd");
                 Ui.Find<TextBox>(f, "txtName").Text = "Wheel";
                 Ui.Find<TextBox>(f, "txtMQH").Text = "Has";
                 Ok(f, "btOk", "btCnl");
             });
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, 140, 130);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, 140, 130);
-            Point dot = form.gm.Location;
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, dot.X + 3, dot.Y + 3);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, dot.X + 3, dot.Y + 3);
+            Ui.RedDot(form, new Point(140, 130));
             Ui.Pick(form, "Add single attribute", f =>
             {
                 Ui.Find<TextBox>(f, "txtName").Text = "Plate";

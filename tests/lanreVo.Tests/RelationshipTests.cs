@@ -22,28 +22,14 @@ namespace lanreVo.Tests
 
         static void Click(Control root, string name)
         {
-            Control c = Ui.Find<Control>(root, name);
-            if (c.Enabled) typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
-        static void LeftClick(frmMain form, Point p)
-        {
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, p.X, p.Y);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, p.X, p.Y);
-        }
-
-        /// <summary>Selects the shape at p, then clicks its red dot: its add menu opens.</summary>
-        static void RedDot(frmMain form, Point p)
-        {
-            LeftClick(form, p);
-            LeftClick(form, new Point(form.gm.Location.X + 3, form.gm.Location.Y + 3));
+            if (Ui.Find<Control>(root, name).Enabled) Ui.ClickArrow(root, name);
         }
 
         static Point Centre(Point p) { return new Point(p.X + 40, p.Y + 30); }
 
         static void AddAttribute(frmMain form, Point relationship, string name)
         {
-            RedDot(form, Centre(relationship));
+            Ui.RedDot(form, Centre(relationship));
             Ui.Pick(form, "Add single attribute", f => { Ui.Find<TextBox>(f, "txtName").Text = name; Ui.Click(f, "btOK"); });
         }
 
@@ -82,7 +68,7 @@ namespace lanreVo.Tests
                 Ui.Find<TextBox>(f, "txtName").Text = "R1";
                 Ui.Click(f, "btOk");
             });
-            RedDot(form, Centre(A));
+            Ui.RedDot(form, Centre(A));
             Ui.Pick(form, "Add recursive relationship", f =>
             {
                 Ui.Find<TextBox>(f, "txtName").Text = "R2";

@@ -9,12 +9,6 @@ namespace lanreVo.Tests
 {
     public class SingleAttributeTests
     {
-        static void Click(frmMain form, Point p)
-        {
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, p.X, p.Y);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, p.X, p.Y);
-        }
-
         /// <summary>Ticks or clears a box as the user can: only while it is enabled.</summary>
         static void Check(Form f, string name, bool value)
         {
@@ -25,8 +19,7 @@ namespace lanreVo.Tests
         /// <summary>Selects the owner, clicks its red dot and picks "Add single attribute"; refType indexes Not Reference, Derived, Object.</summary>
         static void Add(frmMain form, SizableShape owner, string name, bool key, bool notNull, bool multi, int refType)
         {
-            Click(form, owner.GetCenterPoint());
-            Click(form, form.gm.GetCenterPoint());
+            Ui.RedDot(form, owner.GetCenterPoint());
             Ui.Pick(form, "Add single attribute", f =>
             {
                 Ui.Find<ComboBox>(f, "cmbRefType").SelectedIndex = refType;
@@ -80,8 +73,7 @@ namespace lanreVo.Tests
             string path = Ui.NewFile();
             var form = Model(path);
             var er = Ui.Model(form);
-            Click(form, er.Entities[0].GetCenterPoint());
-            Click(form, form.gm.GetCenterPoint());
+            Ui.RedDot(form, er.Entities[0].GetCenterPoint());
             Ui.Pick(form, "Add composite attribute", f => { Ui.Find<TextBox>(f, "txtName").Text = "Address"; Ui.Click(f, "btOK"); });
 
             Add(form, er.Entities[0].CompositeAttributes[0], "Street", true, false, false, 0);
@@ -154,8 +146,7 @@ namespace lanreVo.Tests
             var form = Model(Ui.NewFile());
             var er = Ui.Model(form);
             bool[] keyed = null;
-            Click(form, er.Entities[0].GetCenterPoint());
-            Click(form, form.gm.GetCenterPoint());
+            Ui.RedDot(form, er.Entities[0].GetCenterPoint());
             Ui.Pick(form, "Add single attribute", f =>
             {
                 Check(f, "chckValueType", true);

@@ -26,24 +26,10 @@ namespace lanreVo.Tests
             };
         }
 
-        static void Pick(Form f, string list, string name, string arrow)
-        {
-            ListBox box = Ui.Find<ListBox>(f, list);
-            box.SelectedIndex = box.Items.IndexOf(name);
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<Control>(f, arrow), new object[] { EventArgs.Empty });
-        }
-
-        static void Click(frmMain form, Point p)
-        {
-            Ui.Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, p.X, p.Y);
-            Ui.Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, p.X, p.Y);
-        }
-
         /// <summary>Selects the shape, then clicks its red dot and picks the item of its add menu.</summary>
         static void Add(frmMain form, MovableShape shape, string item, Action<Form> fill)
         {
-            Click(form, shape.GetCenterPoint());
-            Click(form, form.gm.GetCenterPoint());
+            Ui.RedDot(form, shape.GetCenterPoint());
             Ui.Pick(form, item, fill);
         }
 
@@ -84,7 +70,7 @@ namespace lanreVo.Tests
             AddOnCanvas(form, 600, 300, "Add weak entity", Fill("Wheel", "TT", "btOk", f =>
             {
                 Ui.Find<TextBox>(f, "txtMQH").Text = "Has";
-                Pick(f, "lstEntity", "Car", "btAdd");
+                Ui.Move(f, "lstEntity", "Car", "btAdd");
             }));
             AddOnCanvas(form, 250, 100, "Add relationship", Fill("Owns", "VT", "btOk", f =>
             {
@@ -94,7 +80,7 @@ namespace lanreVo.Tests
             AddOnCanvas(form, 250, 300, "Add n-ary relationship", Fill("Buys", "BT", "btOk", f =>
             {
                 foreach (string name in new[] { "Person", "Car", "Shop" })
-                    Pick(f, "lstAll", name, "btRight");
+                    Ui.Move(f, "lstAll", name, "btRight");
             }));
             Ui.Menu(form, "mnFile_Save");
 

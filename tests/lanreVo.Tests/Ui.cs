@@ -129,6 +129,37 @@ namespace lanreVo.Tests
             Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Right, x, y);
         }
 
+        static void LeftClick(frmMain form, System.Drawing.Point p)
+        {
+            Mouse(form, "MyBaseForm_MouseDown", MouseButtons.Left, p.X, p.Y);
+            Mouse(form, "MyBaseForm_MouseUp", MouseButtons.Left, p.X, p.Y);
+        }
+
+        /// <summary>
+        /// Selects the shape at p, then clicks its red dot 3 pixels in from its corner: its add
+        /// menu opens, and what it adds is placed at that click.
+        /// </summary>
+        public static void RedDot(frmMain form, System.Drawing.Point p)
+        {
+            LeftClick(form, p);
+            LeftClick(form, new System.Drawing.Point(form.gm.Location.X + 3, form.gm.Location.Y + 3));
+        }
+
+        /// <summary>The arrow buttons are user controls: a click raises their Click event.</summary>
+        public static void ClickArrow(Control root, string name)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Find<Control>(root, name), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Picks the name in the list and clicks the arrow button beside it.</summary>
+        public static void Move(Control root, string list, string name, string arrow)
+        {
+            ListBox box = Find<ListBox>(root, list);
+            box.SelectedIndex = box.Items.IndexOf(name);
+            ClickArrow(root, arrow);
+        }
+
         /// <summary>The canvas menu's "Add entity" at (x, y), named name.</summary>
         public static Shape.erEntity AddEntity(frmMain form, string name, int x, int y)
         {

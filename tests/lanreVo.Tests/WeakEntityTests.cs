@@ -1,6 +1,6 @@
 using System;
+using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using lanreVo.Shape;
 using Xunit;
@@ -13,10 +13,7 @@ namespace lanreVo.Tests
         /// <summary>Picks an entity in the left list and clicks the arrow that makes it an owner.</summary>
         internal static void Own(Form f, string owner)
         {
-            var list = Ui.Find<ListBox>(f, "lstEntity");
-            list.SelectedIndex = list.Items.IndexOf(owner);
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Ui.Find<Control>(f, "btAdd"), new object[] { EventArgs.Empty });
+            Ui.Move(f, "lstEntity", owner, "btAdd");
         }
 
         /// <summary>Canvas menu "Add weak entity" at (x, y): owners first, then the two names, as the dialog asks.</summary>
@@ -89,9 +86,7 @@ namespace lanreVo.Tests
                 Ui.Find<TextBox>(f, "txtName").Text = "Child";
                 Own(f, "Person");
                 ok.Add(Ui.Find<Button>(f, "btOk").Enabled);
-                Ui.Find<ListBox>(f, "lstOwnerEntity").SelectedIndex = 0;
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(Ui.Find<Control>(f, "btRemove"), new object[] { EventArgs.Empty });
+                Ui.Move(f, "lstOwnerEntity", "Person", "btRemove");
                 ok.Add(Ui.Find<Button>(f, "btOk").Enabled);
                 Ui.Click(f, "btCnl");
             });
@@ -140,15 +135,15 @@ namespace lanreVo.Tests
             var form = FileMenuTests.NewModel("ER", path);
             Ui.AddEntity(form, "Person", 100, 100);
             AddWeakEntity(form, 250, 400, "Child", "Has", "Person");
-            AttributeTests.RedDot(form, 260, 410);
+            Ui.RedDot(form, new Point(260, 410));
             AttributeTests.Name(form, "Add composite attribute", "Addr");
             var addr = Ui.Model(form).WeakEntities[0].CompositeAttributes[0].Location;
-            AttributeTests.RedDot(form, addr.X + 10, addr.Y + 10);
+            Ui.RedDot(form, new Point(addr.X + 10, addr.Y + 10));
             AttributeTests.Name(form, "Add composite attribute", "Street");
-            AttributeTests.RedDot(form, addr.X + 10, addr.Y + 10);
+            Ui.RedDot(form, new Point(addr.X + 10, addr.Y + 10));
             AttributeTests.Name(form, "Add single attribute", "City");
             var street = Ui.Model(form).WeakEntities[0].CompositeAttributes[0].CompositeAttributes[0].Location;
-            AttributeTests.RedDot(form, street.X + 10, street.Y + 10);
+            Ui.RedDot(form, new Point(street.X + 10, street.Y + 10));
             AttributeTests.Name(form, "Add single attribute", "Number");
             form = SaveAndReopen(form, path);
 
